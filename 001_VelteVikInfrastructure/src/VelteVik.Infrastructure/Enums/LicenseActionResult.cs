@@ -1,0 +1,11 @@
+namespace VelteVik.Infrastructure.Enums
+{
+	public enum LicenseActionResult
+	{
+		Ok,
+		ActivationRequired,
+		ActivationKeyInvalid,
+		InternetRequired,
+		ActivationFailed
+	}
+}

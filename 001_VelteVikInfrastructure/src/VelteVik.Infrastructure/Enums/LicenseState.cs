@@ -1,0 +1,11 @@
+namespace VelteVik.Infrastructure.Enums
+{
+	public enum LicenseState
+	{
+		NotLicensed,
+		Permanent,
+		Subscription,
+		Expired,
+		WrongVersion
+	}
+}

@@ -1,0 +1,11 @@
+namespace VelteVik.Infrastructure.Enums
+{
+	public enum Pages
+	{
+		Return,
+		MainPage,
+		Settings,
+		History,
+		CustomizeTemplates
+	}
+}

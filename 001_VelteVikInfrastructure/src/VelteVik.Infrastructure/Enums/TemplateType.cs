@@ -1,0 +1,11 @@
+namespace VelteVik.Infrastructure.Enums
+{
+	public enum TemplateType
+	{
+		System,
+		Company,
+		SystemDuplicate,
+		CustomConfig,
+		User
+	}
+}

@@ -1,0 +1,7 @@
+namespace VelteVik.Infrastructure.Interfaces
+{
+	public interface IPickFile
+	{
+		Task<string> SelectFileAsync();
+	}
+}

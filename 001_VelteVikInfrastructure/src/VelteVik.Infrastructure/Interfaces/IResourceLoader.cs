@@ -1,0 +1,8 @@
+namespace VelteVik.Infrastructure.Interfaces
+{
+	public interface IResourceLoader
+	{
+		string GetString(string resourceName);
+		string GetServiceDescription(string serviceName);
+	}
+}

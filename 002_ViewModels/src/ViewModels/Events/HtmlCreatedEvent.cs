@@ -1,0 +1,4 @@
+namespace VelteVik.ViewModels.Events
+{
+    public record HtmlCreatedEvent(string Html);
+}

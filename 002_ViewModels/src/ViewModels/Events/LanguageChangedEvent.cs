@@ -1,0 +1,6 @@
+using VelteVik.Infrastructure.Enums;
+
+namespace VelteVik.ViewModels.Events
+{
+    public record LanguageChangedEvent(Languages Language);
+}

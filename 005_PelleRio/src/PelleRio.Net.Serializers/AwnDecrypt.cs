@@ -1,0 +1,128 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+using CyneRa.PelleRio.Interfaces;
+using CyneRa.Filter;
+
+namespace CyneRa.PelleRio;
+
+public class AwnDecrypt : IAwnDecrypt
+{
+	private readonly RSACryptoServiceProvider _rsa;
+	private readonly byte[] _aesKey;
+	private readonly byte[] _hmacKey;
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public string DecryptData(string encryptingIV, byte[] encryptedBytes)
+	{
+		string result = string.Empty;
+		byte[] keys = DecryptKeys(encryptingIV);
+		SplitKeys(keys);
+		if(encryptedBytes.Length != 0 && VerifyHmac(encryptedBytes)){
+			byte[] iv = new byte[16];
+			int length = encryptedBytes.Length - 16 - 32;
+			byte[] cipherBytes = new byte[length];
+			Buffer.BlockCopy((Array)encryptedBytes, 0, (Array)iv, 0, 16);
+			Buffer.BlockCopy((Array)encryptedBytes, 16, (Array)cipherBytes, 0, length);
+			result = DecryptAes(iv, cipherBytes);
+		}
+		ClearBytes(_aesKey);
+		ClearBytes(_hmacKey);
+		return result;
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void DecryptFile(string encryptingIV, string sourceFilePath, string outputFilePath)
+	{
+		byte[] array = File.ReadAllBytes(sourceFilePath);
+		string contents = DecryptData(encryptingIV, array);
+		File.WriteAllText(outputFilePath, contents);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public void LoadPrivateKey(string[] rsaPrivateKeys)
+	{
+		string text = string.Empty;
+		string[] array = rsaPrivateKeys;
+		int num = 0;
+		while(num < array.Length){
+			string text2 = array[num];
+			if(!text2.StartsWith(TemplateStateFilter.InstantiateWorker(3352))){
+				text += text2;
+			}
+			num++;
+		}
+		byte[] source = Convert.FromBase64String(text);
+		this._rsa.ImportRSAPrivateKey((ReadOnlySpan<byte>)source, out num);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static bool BytesEqual(byte[] array1, byte[] array2)
+	{
+		if(array1.Length != array2.Length){
+			return false;
+		}
+		int num = 0;
+		while(num < array1.Length){
+			if(array1[num] != array2[num]){
+				return false;
+			}
+			num++;
+		}
+		return true;
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void ClearBytes(byte[] x)
+	{
+		int num = 0;
+		while(num < x.Length){
+			x[num] = 0;
+			num++;
+		}
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void SplitKeys(byte[] bytes)
+	{
+		Buffer.BlockCopy((Array)bytes, 0, (Array)_aesKey, 0, _aesKey.Length);
+		Buffer.BlockCopy((Array)bytes, _aesKey.Length, (Array)_hmacKey, 0, _hmacKey.Length);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private string DecryptAes(byte[] iv, byte[] cipherBytes)
+	{
+		ICryptoTransform transform = new AesManaged(){BlockSize = 128, Mode = CipherMode.CBC, KeySize = 256, IV = iv, Key = _aesKey, Padding = PaddingMode.PKCS7}.CreateDecryptor();
+		MemoryStream stream = new MemoryStream(cipherBytes);
+		try{
+			Stream stream2 = new CryptoStream((Stream)stream, transform, CryptoStreamMode.Read);
+			try{
+				StreamReader streamReader = new StreamReader(stream2);
+				try{
+					string result = streamReader.ReadToEnd();
+					streamReader.Close();
+					return result;
+				} finally{
+					((IDisposable)streamReader)?.Dispose();
+				}
+			} finally{
+				((IDisposable)stream2)?.Dispose();
+			}
+		} finally{
+			((IDisposable)stream)?.Dispose();
+		}
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private byte[] DecryptKeys(string sourceBytes)
+	{
+		byte[] data = Convert.FromBase64String(sourceBytes);
+		return this._rsa.Decrypt(data, fOAEP: true);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private bool VerifyHmac(byte[] encryptedBytes)
+	{
+		int startIndex = encryptedBytes.Length - 32;
+		byte[] array = new byte[32];
+		Buffer.BlockCopy((Array)encryptedBytes, startIndex, (Array)array, 0, 32);
+		HMACSHA256 hMACSHA = new HMACSHA256(_hmacKey);
+		hMACSHA.Initialize();
+		hMACSHA.ComputeHash(encryptedBytes, 0, startIndex);
+		return BytesEqual(hMACSHA.Hash, array);
+	}
+}

@@ -1,0 +1,80 @@
+using System.Net;
+using System.Net.Sockets;
+using CyneRa.PelleRio.Exceptions;
+using CyneRa.PelleRio.Interfaces;
+using CyneRa.PelleRio.Modules.Constants;
+using CyneRa.PelleRio.Modules.Filters;
+using CyneRa.PelleRio.Modules.Wrappers;
+
+namespace CyneRa.PelleRio;
+
+public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
+{
+    async Task IAwnAsyncService.Connect(CancellationToken cancellationToken)
+    {
+        CompareIssuer();
+        _Repository.WriteLine("Connecting to server: " + Address);
+
+        IPEndPoint serverAddress = new(IPAddress.Parse(Address), 23232);
+        _Item = new(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+
+        try
+        {
+            await _Item.ConnectAsync(serverAddress, cancellationToken).ConfigureAwait(false);
+            _Repository.WriteLine("Connection established");
+            RateIssuer();
+            IsConnected = true;
+        }
+        catch (Exception ex)
+        {
+            _Repository.WriteLine(ex.ToString());
+            if (UseBroadcasts)
+                page.Reset();
+        }
+    }
+
+    async Task IAwnAsyncService.Disconnect(CancellationToken cancellationToken)
+    {
+        CancellationTokenSource cts = new(TimeSpan.FromSeconds(20));
+        await DisconnectAsync(cts.Token).ConfigureAwait(false);
+    }
+
+    async Task IAwnAsyncService.Logout(CancellationToken cancellationToken)
+    {
+        if (IsConnected && IsLoggedIn)
+            await LogoutAsync(cancellationToken).ConfigureAwait(false);
+
+        _Item?.Close();
+        _Item = null;
+        IsConnected = false;
+        IsLoggedIn = false;
+    }
+
+    async Task IAwnAsyncService.DoSimpleQuery(AwnReferenceId referenceId, string referenceData, AwnDateTime queryTime, int pos)
+    {
+        CancellationTokenSource cts = new(TimeSpan.FromSeconds(20));
+        await DoSimpleQueryAsync(referenceId, referenceData, queryTime, pos, cts.Token).ConfigureAwait(false);
+    }
+
+    async Task IAwnAsyncService.SendSimpleQuery(AwnReferenceId referenceId, string referenceData, AwnDateTime queryTime, int pos, CancellationToken cancellationToken)
+    {
+        if (!IsConnected)
+            throw new AwnNotConnectedException();
+        if (!IsLoggedIn)
+            throw new AwnNotLoggedInException();
+
+        AwnSend send = WriteIssuer(referenceId, referenceData, queryTime, pos);
+        await SendAsync(send, true, cancellationToken).ConfigureAwait(false);
+    }
+
+    async Task IAwnAsyncService.Send(IAwnObject anObject, CancellationToken cancellationToken)
+    {
+        if (!IsConnected)
+            throw new AwnNotConnectedException();
+        if (!IsLoggedIn)
+            throw new AwnNotLoggedInException();
+
+        var send = WriteIssuer(anObject);
+        await SendAsync(send, cancellationToken: cancellationToken).ConfigureAwait(false);
+    }
+}

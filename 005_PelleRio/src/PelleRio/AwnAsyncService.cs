@@ -1,0 +1,82 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using CyneRa.PelleRio.Exceptions;
+using CyneRa.PelleRio.Interfaces;
+
+namespace CyneRa.PelleRio
+{
+    public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
+    {
+        private async Task FetchStream(bool force, AwnRepeat repeat, AwnDateTime since, CancellationToken cancellationToken)
+        {
+            if(!IsConnected)
+                throw new AwnNotConnectedException();
+            if (!IsLoggedIn)
+                throw new AwnNotLoggedInException();
+
+            if (!m_Algo || force)
+            {
+                m_Task.Header.Time = new AwnDateTime(DateTime.Now);
+                m_Task.Repeat = repeat;
+                m_Task.RepeatSince = (DateTime)since;
+                await RemoveIssuer(m_Task, cancellationToken).ConfigureAwait(false);
+                m_Algo = true;
+            }
+        }
+
+        public async Task SendAsync(IAwnSend s, bool useSuppliedHeader, CancellationToken cancellationToken)
+        {
+            if(!IsConnected)
+                throw new AwnNotConnectedException();
+            if (!IsLoggedIn)
+                throw new AwnNotLoggedInException();
+
+            if (!useSuppliedHeader)
+            {
+                var header = Header;
+                if (s.Operation == AwnOperation.Delete)
+                {
+                    header.Time = s.Header.Time;
+                }
+                else if (s.Operation == AwnOperation.Query)
+                {
+                    header.Time = s.Header.Time;
+                }
+                else
+                {
+                    header.Time = new AwnDateTime(DateTime.Now);
+                }
+                s.Header = header;
+            }
+
+            await RemoveIssuer(s, cancellationToken).ConfigureAwait(false);
+
+            if (((AwnSend)s).ResetClient() == AwnDataType.Direct)
+                return;
+
+            await DefineIssuer(s, cancellationToken).ConfigureAwait(false);
+        }
+
+        public async Task SendAsync(IAwnSend s, CancellationToken cancellationToken)
+        {
+            if (!IsConnected)
+                throw new AwnNotConnectedException();
+            if (!IsLoggedIn)
+                throw new AwnNotLoggedInException();
+            await SendAsync(s, false, cancellationToken).ConfigureAwait(false);
+        }
+
+        public async Task SendAsync(IAwnSend s)
+        {
+            var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            await SendAsync(s, cts.Token).ConfigureAwait(false);
+        }
+
+        public async Task SendAsync(IAwnSend s, bool useSuppliedHeader)
+        {
+            var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            await SendAsync(s, useSuppliedHeader, cts.Token).ConfigureAwait(false);
+        }
+    }
+}

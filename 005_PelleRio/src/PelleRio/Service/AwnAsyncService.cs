@@ -1,0 +1,75 @@
+using System;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using CyneRa.PelleRio.Exceptions;
+using CyneRa.PelleRio.Interfaces;
+
+using System.Runtime.CompilerServices;
+
+namespace CyneRa.PelleRio
+{
+    public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private async Task RemoveIssuer(IAwnObject value, CancellationToken cancellationToken)
+        {
+            using var workerController = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            await AnnounceAsync(workerController.Token).ConfigureAwait(false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Task PrepareIssuer(IAwnSend send, CancellationToken cancellationToken)
+            => AnnounceAsync(cancellationToken);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private async Task SetIssuer(IAwnSend send, CancellationToken cancellationToken)
+        {
+            if (!IsConnected)
+                throw new AwnNotConnectedException();
+
+            await ValidateIssuer(cancellationToken).ConfigureAwait(false);
+        }
+
+        /// <summary>Attempts to connect and returns whether the operation succeeded.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private async Task<bool> ConnectAsync()
+        {
+            using var workerController = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            bool result = await ConnectAsync(workerController.Token).ConfigureAwait(false);
+            return result;
+        }
+
+        /// <summary>
+        /// Starts the NETMAN discovery process and searches for NETMAN service instances.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private async Task<bool> QueryAsync(CancellationToken cancellationToken)
+        {
+            if (cancellationToken.IsCancellationRequested)
+                return false;
+
+            m_Collection = CyneRa.Objects.Prototype.RestartClient(typeof(AwnService), this);
+
+            bool detected = true;
+            if (UseBroadcasts)
+            {
+                if (!page.NetmanFound)
+                {
+                    page.Reset();
+                    detected = await page.DetectNetmanAsync(cancellationToken).ConfigureAwait(false);
+                }
+
+                if (!page.NetmanFound)
+                    return false;
+
+                m_Factory = page.NetmanAddress;
+                AssetIssuer();
+            }
+
+            if (detected)
+                await QueryIssuer(cancellationToken).ConfigureAwait(false);
+            return IsConnected;
+        }
+    }
+}

@@ -1,0 +1,343 @@
+using System;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using PelleRio.Net.Classes;
+using CyneRa.PelleRio.Exceptions;
+using CyneRa.PelleRio.Interfaces;
+using CyneRa.Filter;
+
+namespace CyneRa.PelleRio;
+
+/// <summary>
+/// These service members are not directly related to the server's actual protocol, so you are allowed to use any of these 
+/// motheds just as you wish (of course violate some of these rules could cause potential conflict among other members), 
+/// which also the reason why other important methods were not included here. 
+/// You are free to redesign and reimplement the URF running environment by using other
+/// public methods and fields. However it is not recommended that you reproduce these protocol-related methods because 
+/// of its complexity in protocol procedure. Besides, it is more easier for subsequent maintenance that your product is 
+/// designed to be compatible with default environment with the least individuation.
+/// </summary>
+public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
+{
+    #region Methods
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that initialize the whole service at once from
+    /// unknown target to unknown remote endpoint, then waiting for remote
+    /// server to getaway.
+    /// </summary>
+    /// <param name="repeat"></param>
+    /// <param name="since"></param>
+    /// <param name="force"></param>
+    /// <returns></returns>
+    public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force)
+    {
+        await QueryIssuer(default);
+        AssetIssuer();
+        await ValidateIssuer(default);
+        await ResolveIssuer(default);
+        await ConnectIssuer(default);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that initialize the whole service at once from
+    /// unknown target to unknown remote endpoint, then waiting for remote
+    /// server to getaway.
+    /// </summary>
+    /// <param name="repeat"></param>
+    /// <param name="since"></param>
+    /// <param name="force"></param>
+    /// <param name="cancellationToken"></param>
+    /// <returns></returns>
+    public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force, CancellationToken cancellationToken)
+    {
+        await QueryIssuer(cancellationToken);
+        AssetIssuer();
+        await ValidateIssuer(cancellationToken);
+        await ResolveIssuer(cancellationToken);
+        await ConnectIssuer(cancellationToken);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that sending message both compiled and dynamic-loaded through
+    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
+    /// to AwnCompiler class to create one.
+    /// </summary>
+    /// <param name="e">
+    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
+    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// </param>
+    /// <returns></returns>
+    public async Task SendAsync(IAwnSend e)
+    {
+        await DefineIssuer(e, default);
+        await PublishIssuer(e, default);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that sending message both compiled and dynamic-loaded through
+    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
+    /// to AwnCompiler class to create one.
+    /// </summary>
+    /// <param name="e">
+    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
+    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// </param>
+    /// <param name="cancellationToken"></param>
+    /// <returns></returns>
+    public async Task SendAsync(IAwnSend e, CancellationToken cancellationToken)
+    {
+        await DefineIssuer(e, cancellationToken);
+        await PublishIssuer(e, cancellationToken);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that sending message both compiled and dynamic-loaded through
+    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
+    /// to AwnCompiler class to create one.
+    /// </summary>
+    /// <param name="e">
+    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
+    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// </param>
+    /// <param name="useSuppliedHeader"></param>
+    /// <returns></returns>
+    public async Task SendAsync(IAwnSend e, bool useSuppliedHeader)
+    {
+        await DefineIssuer(e, default);
+        await PublishIssuer(e, default);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that sending message both compiled and dynamic-loaded through
+    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
+    /// to AwnCompiler class to create one.
+    /// </summary>
+    /// <param name="e">
+    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
+    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// </param>
+    /// <param name="useSuppliedHeader"></param>
+    /// <param name="cancellationToken"></param>
+    /// <returns></returns>
+    public async Task SendAsync(IAwnSend e, bool useSuppliedHeader, CancellationToken cancellationToken)
+    {
+        await DefineIssuer(e, cancellationToken);
+        await PublishIssuer(e, cancellationToken);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that sending message both compiled and dynamic-loaded through
+    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
+    /// to AwnCompiler class to create one.
+    /// </summary>
+    /// <param name="e">
+    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
+    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// </param>
+    /// <param name="targetDLoc"></param>
+    /// <returns></returns>
+    public async Task SendAsync(IAwnSend e, string targetDLoc)
+    {
+        await DefineIssuer(e, default);
+        await PublishIssuer(e, default);
+    }
+
+    /// <summary>
+    /// [No Strong References]
+    /// The task indicator that sending message both compiled and dynamic-loaded through
+    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
+    /// to AwnCompiler class to create one.
+    /// </summary>
+    /// <param name="e">
+    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
+    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// </param>
+    /// <param name="targetDLoc"></param>
+    /// <param name="cancellationToken"></param>
+    /// <returns></returns>
+    public async Task SendAsync(IAwnSend e, string targetDLoc, CancellationToken cancellationToken)
+    {
+        await DefineIssuer(e, cancellationToken);
+        await PublishIssuer(e, cancellationToken);
+    }
+
+    /// <summary>
+    /// Check and assert if service is supported.
+    /// </summary>
+    void AssetIssuer()
+    {
+        if (page.NetmanVersion[0] < '5')
+        {
+            AwnMessage message = new AwnMessage();
+            message.Severity = AwnMessageSeverity.Fatal;
+            message.Number = 0x07;
+            message.Text = TemplateStateFilter.InstantiateWorker(562) + page.NetmanVersion;
+            throw new AwnMessageException(message);
+        }
+    }
+
+    /// <summary>
+    /// Monitor potential and threaten error on client device.
+    /// </summary>
+    void CompareIssuer()
+    {
+        if (_Watcher.DId.Length == 0)
+            throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(674));
+        if (_Watcher.DLoc.Length == 0)
+            throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(684));
+        if (_Setter.RateMapper().Length == 0)
+            throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(696));
+        if (_Setter.DIQuality == AwnDIQuality.NoSave && _Setter.DOQuality == AwnDOQuality.NoCreate)
+            throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(724));
+        if (_Setter.License.Length == 0)
+            throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(766));
+    }
+
+    private async Task QueryIssuer(CancellationToken cancellationToken)
+    {
+    }
+
+    #region Environment Processors
+
+    /// <summary>
+    /// Open the streams over the connected socket.
+    /// </summary>
+    void RateIssuer()
+    {
+        NetworkStream? netStream = default;
+
+        try
+        {
+            if (_Item == null)
+                return;
+
+            netStream = new NetworkStream(_Item, FileAccess.ReadWrite, false);
+            m_Dic = new FieldState(this, netStream, _Repository);
+            _Indexer = new BufferedStream(netStream);
+        }
+        catch (IOException e) { _Repository.WriteLine(e.Message); }
+    }
+
+    /// <summary>
+    /// Publish this message to remote device after validated.
+    /// </summary>
+    /// <returns></returns>
+    async Task PublishIssuer(IAwnObject anObject, CancellationToken cancellationToken)
+    {
+        await new AwnSendWorker(this, anObject, cancellationToken);
+    }
+
+    /// <summary>
+    /// Validate URF connection.
+    /// </summary>
+    /// <returns></returns>
+    private async Task ValidateIssuer(CancellationToken cancellationToken)
+    {
+        await new AwnVerifyWorker(this, cancellationToken);
+    }
+
+    /// <summary>
+    /// Query the remote host.
+    /// </summary>
+    /// <param name="cancellationToken"></param>
+    /// <returns></returns>
+    async Task ResolveIssuer(CancellationToken cancellationToken)
+    {
+        await new AwnQueryWorker(this, cancellationToken);
+    }
+
+    /// <summary>
+    /// Connect or listen to the remote target.
+    /// </summary>
+    /// <param name="cancellationToken">
+    /// Cancel async-task.
+    /// </param>
+    /// <returns></returns>
+    private async Task ConnectIssuer(CancellationToken cancellationToken)
+    {
+    }
+
+    #endregion
+
+    #region send fundamental frames
+
+    AwnSend WriteIssuer(AwnReferenceId i, string targetAsShortcut, AwnDateTime at, int position)
+    {
+        string dLocId;
+
+        AwnSend netMessage;
+        AwnHeader requestHeader;
+
+        AwnReference r;
+
+        netMessage = new AwnSend();
+        requestHeader = new AwnHeader(_Watcher);
+        r = new AwnReference();
+
+        switch (i)
+        {
+            case AwnReferenceId.Config:
+            case AwnReferenceId.Storage:
+            case AwnReferenceId.Extension:
+            case AwnReferenceId.Release:
+            case AwnReferenceId.Status:
+            case AwnReferenceId.IAP:
+            case AwnReferenceId.KeyTransmission:
+            case AwnReferenceId.M2M:
+            case AwnReferenceId.Config2:
+                break;
+            default:
+                throw new AwnIllegalQueryException(TemplateStateFilter.InstantiateWorker(784) + i.ToString());
+        }
+
+        if (string.IsNullOrEmpty(targetAsShortcut))
+            dLocId = TemplateStateFilter.InstantiateWorker(820);
+        else if (targetAsShortcut.StartsWith(TemplateStateFilter.InstantiateWorker(814)))
+            dLocId = TemplateStateFilter.InstantiateWorker(820);
+        else if (targetAsShortcut.StartsWith(TemplateStateFilter.InstantiateWorker(236)))
+            dLocId = TemplateStateFilter.InstantiateWorker(872);
+        else
+            dLocId = targetAsShortcut;
+
+        try
+        {
+            requestHeader.Time = at;
+
+            requestHeader.Id = AwnHeaderId.SendId;
+
+            netMessage.Header = requestHeader;
+
+            r.SetIdAndReference(i, dLocId);
+            netMessage.Reference = r;
+
+            netMessage.Operation = AwnOperation.Query;
+
+            netMessage.Pos = position;
+
+            return netMessage;
+        }
+        catch
+        {
+            throw new AwnIllegalQueryException();
+        }
+    }
+
+    async Task DefineIssuer(IAwnSend send, CancellationToken cancellationToken)
+    {
+        await new AwnDefineWorker(this, send, cancellationToken);
+    }
+
+    #endregion
+
+    #endregion
+}
