@@ -5,18 +5,12 @@ using VelteVik.Infrastructure.Enums;
 
 namespace VelteVik
 {
-    [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IApplicationOverrides")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.VelteVikVtableClasses.VelteVik_AppWinRTTypeDetails))]
-    public class App : global::Microsoft.UI.Xaml.Application, global::Microsoft.UI.Xaml.Markup.IXamlMetadataProvider
+    // The App class of App.xaml. Its InitializeComponent (which loads ms-appx:///App.xaml), Main and
+    // IXamlMetadataProvider members are written by the XAML compiler into obj/ on each build.
+    public partial class App : global::Microsoft.UI.Xaml.Application
     {
         private Microsoft.Extensions.Logging.ILogger<App>? m_Logger;
         private Microsoft.UI.Xaml.Window? m_Window;
-
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private bool _contentLoaded;
-
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private global::VelteVik.VelteVik_XamlTypeInfo.XamlMetaDataProvider? __appProvider;
 
         /// <summary>
         /// App
@@ -61,7 +55,7 @@ namespace VelteVik
             if (settingsProvider != null)
             {
                 var settings = settingsProvider.ReadSettings();
-                if (settings.ViewerLanguage != Infrastructure.Enums.Languages.Unknown)
+                if (settings.ViewerLanguage != Infrastructure.Enums.Languages.Default)
                 {
                     Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride = settings.ViewerLanguage.ToCultureName();
                 }
@@ -104,58 +98,5 @@ namespace VelteVik
         {
             m_Logger?.LogError($"Unhandled exception: {e.Exception}");
         }
-
-        /// <summary>
-        /// InitializeComponent()
-        /// </summary>
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-                return;
-
-            _contentLoaded = true;
-
-            var resourceLocator0 = new global::System.Uri("ms-appx:///App.xaml");
-
-            global::Microsoft.UI.Xaml.Application.LoadComponent(this, resourceLocator0);
-        }
-
-#pragma warning disable 0169
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        private global::VelteVik.VelteVik_XamlTypeInfo.XamlMetaDataProvider _AppProvider
-        {
-            get
-            {
-                if (__appProvider is null)
-                {
-                    __appProvider = new global::VelteVik.VelteVik_XamlTypeInfo.XamlMetaDataProvider();
-                }
-                return __appProvider;
-            }
-        }
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::Microsoft.UI.Xaml.Markup.IXamlType GetXamlType(global::System.Type type)
-        {
-            return _AppProvider.GetXamlType(type);
-        }
-
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::Microsoft.UI.Xaml.Markup.IXamlType GetXamlType(string fullName)
-        {
-            return _AppProvider.GetXamlType(fullName);
-        }
-
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        public global::Microsoft.UI.Xaml.Markup.XmlnsDefinition[] GetXmlnsDefinitions()
-        {
-            return _AppProvider.GetXmlnsDefinitions();
-        }
-#pragma warning restore 0169
     }
 }

@@ -25,7 +25,6 @@ using Windows.Storage.Pickers;
 
 namespace VelteVik
 {
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.VelteVikVtableClasses.VelteVik_Pages_QueryPage_QueryPage_obj1_BindingsWinRTTypeDetails))]
     sealed partial class MainWindow : Window, IEventSubscriber<NavigationEvent, LanguageChangedEvent>, IPickFile
     {
         private readonly ILogger<MainWindow> m_Logger;
@@ -74,9 +73,9 @@ namespace VelteVik
 
                     break;
 
-                case Infrastructure.Enums.Pages.New: isNavigated = Frame.Navigate(typeof(MainPage)); break;
+                case Infrastructure.Enums.Pages.Return: isNavigated = Frame.Navigate(typeof(MainPage)); break;
                 case Infrastructure.Enums.Pages.Settings: isNavigated = Frame.Navigate(typeof(SettingsPage)); break;
-                case Infrastructure.Enums.Pages.Query: isNavigated = Frame.Navigate(typeof(QueryPage)); break;
+                case Infrastructure.Enums.Pages.History: isNavigated = Frame.Navigate(typeof(QueryPage)); break;
                 case Infrastructure.Enums.Pages.CustomizeTemplates: isNavigated = Frame.Navigate(typeof(CustomizeTemplatesPage)); break;
                 default: throw new ArgumentOutOfRangeException();
             }
@@ -88,7 +87,7 @@ namespace VelteVik
         {
             m_Logger.LogDebug($"Language changed {eventData.Language}");
 
-            if (eventData.Language != Languages.UserLanguage)
+            if (eventData.Language != Languages.Default)
                 Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride = eventData.Language.ToCultureName();
             else
                 Windows.Globalization.ApplicationLanguages.PrimaryLanguageOverride = string.Empty;

@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using VelteVik.ViewModels.ViewModel;
-using Window = VelteVik.XmlProcessor.Model.Window;
 using WinUIWindow = Microsoft.UI.Xaml.Window;
 using Microsoft.UI.Windowing;
 

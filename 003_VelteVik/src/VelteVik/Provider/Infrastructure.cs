@@ -87,11 +87,11 @@ namespace VelteVik.Provider
                 if (!string.IsNullOrEmpty(existingTemplate.Object) &&
                     existingTemplate.FileName == "generic.xsl")
                 {
-                    existingTemplate.Type = TemplateType.XsltFileGeneric;
+                    existingTemplate.Type = TemplateType.SystemDuplicate;
                 }
 
-                if (existingTemplate.Type == TemplateType.XsltFileGeneric || 
-                    existingTemplate.Type == TemplateType.PerService)
+                if (existingTemplate.Type == TemplateType.SystemDuplicate || 
+                    existingTemplate.Type == TemplateType.User)
                 {
                     if (!string.IsNullOrEmpty(existingTemplate.Object))
                     {
@@ -99,7 +99,7 @@ namespace VelteVik.Provider
                                           resourceLoader.GetString("UserTemplate") + "]";
                         existingTemplate.Description = description;
 
-                        if (existingTemplate.Type == TemplateType.XsltFileGeneric)
+                        if (existingTemplate.Type == TemplateType.SystemDuplicate)
                         {
                             existingTemplate.Directory = this.StylesheetFolder; 
                             existingTemplate.LogoPath = this.StylesheetFolder;                        
@@ -112,7 +112,7 @@ namespace VelteVik.Provider
                     }
                 }
 
-                if (existingTemplate.Type == TemplateType.CustomTransform || !existingTemplate.IsUsed)
+                if (existingTemplate.Type == TemplateType.CustomConfig || !existingTemplate.IsUsed)
                 {
                     // needs to be processed separately
                     this.Templates.Items.Remove(existingTemplate);
@@ -182,7 +182,7 @@ namespace VelteVik.Provider
 
             foreach (var customTemplate in customTemplates.Items)
             {
-                customTemplate.Type = TemplateType.CustomTransform;
+                customTemplate.Type = TemplateType.CustomConfig;
                 customTemplate.Directory = this.StylesheetFolder;
                 customTemplate.LogoPath = logoPath;
 
