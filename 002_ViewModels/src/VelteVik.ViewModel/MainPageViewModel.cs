@@ -94,15 +94,15 @@ public partial class MainPageViewModel : ViewModelBase
   [Command]
   private void OpenSettings()
   {
-    Logger?.LogDebug($"Publish NavigationEvent {Pages.Setting}");
-    EventAggregator?.Publish(new NavigationEvent(Pages.Setting, null));
+    Logger?.LogDebug($"Publish NavigationEvent {Pages.Settings}");
+    EventAggregator?.Publish(new NavigationEvent(Pages.Settings, null));
   }
 
   [Command]
   private void OpenCustomizeTemplates()
   {
-    Logger?.LogDebug($"Publish NavigationEvent {Pages.Templates}");
-    EventAggregator?.Publish(new NavigationEvent(Pages.Templates, null));
+    Logger?.LogDebug($"Publish NavigationEvent {Pages.CustomizeTemplates}");
+    EventAggregator?.Publish(new NavigationEvent(Pages.CustomizeTemplates, null));
   }
 
   [Command]
@@ -153,25 +153,25 @@ public partial class MainPageViewModel : ViewModelBase
 
       switch (fileTypeChecker.Type)
       {
-        case FileCheck.FType.FEmpty:
+        case FileCheck.FType.Empty:
           Logger?.LogDebug("empty file, can't process...");
           MessageService.ShowMessage(ResourceLoader.GetString("Information"), ResourceLoader.GetString("EmptyFile"));
           break;
 
-        case FileCheck.FType.FUnknown:
+        case FileCheck.FType.Unknown:
           Logger?.LogDebug("unknown file type, can't process...");
           MessageService.ShowMessage(ResourceLoader.GetString("Information"), ResourceLoader.GetString("UnknownFile"));
           break;
 
-        case FileCheck.FType.FHtml:
+        case FileCheck.FType.Html:
           ProcessHtml();
           break;
 
-        case FileCheck.FType.FXml:
+        case FileCheck.FType.Xml:
           ProcessXmlFile();
           break;
 
-        case FileCheck.FType.FPdf:
+        case FileCheck.FType.Pdf:
           ProcessPdfFile();
           break;
       }

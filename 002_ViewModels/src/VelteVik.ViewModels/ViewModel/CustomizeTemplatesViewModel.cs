@@ -50,7 +50,7 @@ public partial class CustomizeTemplatesViewModel
             
             var template = new Template(
                 name, "?", "", "", "",
-                TemplateType.encodedFile,
+                TemplateType.User,
                 ResourceLoader) { IsUsed = true };
             Model.Items.Add(template);
             Logger?.LogDebug("added new template " + name);
@@ -64,7 +64,8 @@ public partial class CustomizeTemplatesViewModel
     [Command("CanCustomize")]
     private async void ConfigureTemplate()
     {
-        var result = await VariablesDialogService.ShowDialog(SelectedTemplate, SelectedTemplate.ConfigurationOverrides);
+        // the dialog gets a copy: cancelled, it hands back what it was given, and the overrides are cleared below
+        var result = await VariablesDialogService.ShowDialog(SelectedTemplate, new Dictionary<string, string>(SelectedTemplate.ConfigurationOverrides));
         SelectedTemplate.ConfigurationOverrides.Clear();
         foreach (var item in result)
             SelectedTemplate.ConfigurationOverrides.Add(item.Key, item.Value);
@@ -80,7 +81,7 @@ public partial class CustomizeTemplatesViewModel
     [CommandInvalidate(nameof(SelectedTemplate))]
     private bool CanDelete()
     {
-        return SelectedTemplate is { Type: TemplateType.originalEditable or TemplateType.encodedFile };
+        return SelectedTemplate is { Type: TemplateType.SystemDuplicate or TemplateType.User };
     }
     
     [CommandInvalidate(nameof(SelectedTemplate))]
