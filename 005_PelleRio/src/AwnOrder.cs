@@ -46,5 +46,46 @@ namespace CyneRa.PelleRio
 			var dataBytes = Encoding.UTF8.GetBytes(stringData);
 			await outputStream.WriteAsync(dataBytes, 0, dataBytes.Length, cancellationToken).ConfigureAwait(false);
 		}
+
+		/// <summary>Amount of the order</summary>
+		public double Amount { get; set; }
+
+		/// <summary>Id of the order outside asanetwork</summary>
+		public string ExternalId { get; set; }
+
+		/// <summary>Operation code of the order</summary>
+		public int Operation { get; set; }
+
+		/// <summary>Payment method code</summary>
+		public int PaymentMethod { get; set; }
+
+		/// <summary>Currency code</summary>
+		public int Currency { get; set; }
+
+		/// <summary>First line of information</summary>
+		public string InfoLine1 { get; set; }
+
+		/// <summary>Second line of information</summary>
+		public string InfoLine2 { get; set; }
+
+		/// <summary>Third line of information</summary>
+		public string InfoLine3 { get; set; }
+
+		/// <summary>Service type code</summary>
+		public int ServiceType { get; set; }
+
+		/// <summary>Phone number of the recipient</summary>
+		public string Recipient { get; set; }
+
+		/// <summary>Reference id of the partner</summary>
+		public string gPartnerReferenceId { get; set; }
+
+		/// <summary>
+		/// Leads a line with the service id of the order
+		/// </summary>
+		private string GetInternalHeader()
+		{
+			return OrderDId + ",";
+		}
 	}
 }

@@ -19,7 +19,7 @@ namespace CyneRa.PelleRio
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override async Task SaveToStreamAsync(System.IO.Stream e, CancellationToken o )
+        private async Task SaveDataToStreamAsyncImpl(System.IO.Stream e, CancellationToken o )
         {
             foreach (byte[] segment in GetSegments())
             {

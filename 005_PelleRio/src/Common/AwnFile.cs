@@ -3,7 +3,7 @@ using CyneRa.PelleRio.Interfaces;
 
 namespace CyneRa.PelleRio;
 
-public sealed partial class AwnFile : AwnData, IAwnFile
+public partial class AwnFile : AwnData, IAwnFile
 {
     private bool m_Mapping;
 

@@ -10,6 +10,20 @@ namespace CyneRa.PelleRio
     {
         private const string PemBoundaryPrefix = "-----";
 
+        public AwnEncrypt()
+        {
+            iv = new byte[AwnCryptoConstants.IvSize];
+            rsa = new RSACryptoServiceProvider();
+            aesKey = new byte[AwnCryptoConstants.KeySizeEnc];
+            macKey = new byte[AwnCryptoConstants.KeySizeMac];
+            sessionKey = new byte[aesKey.Length + macKey.Length];
+        }
+
+        public AwnEncrypt(string[] publicKey) : this()
+        {
+            LoadPublicKey(publicKey);
+        }
+
         public string CryptoMode => $"{CipherMode.CBC}-{PaddingMode.PKCS7}";
 
         public void EncryptData(string rawData, out byte[] encodedData, out string clientKey)

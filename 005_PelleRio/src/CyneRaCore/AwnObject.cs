@@ -16,6 +16,12 @@ namespace CyneRa.PelleRio
     {
         private IAwnHeader m_Header;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected AwnObject()
+        {
+            m_Header = new AwnHeader();
+        }
+
         public IAwnHeader Header
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

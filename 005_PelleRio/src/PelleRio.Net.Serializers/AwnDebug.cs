@@ -16,6 +16,13 @@ public sealed class AwnDebug : IAwnDebug
 	private readonly IAwnServiceProperties _serviceProperties;
 
 	private bool _enabled;
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public AwnDebug(bool enabled, int index, IAwnServiceProperties serviceProperties)
+	{
+		_enabled = enabled;
+		_index = index;
+		_serviceProperties = serviceProperties;
+	}
 	public bool Enabled
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

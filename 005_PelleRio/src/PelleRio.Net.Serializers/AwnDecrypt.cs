@@ -15,6 +15,20 @@ public class AwnDecrypt : IAwnDecrypt
 	private readonly byte[] _hmacKey;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
+	public AwnDecrypt()
+	{
+		_rsa = new RSACryptoServiceProvider();
+		_aesKey = new byte[AwnCryptoConstants.KeySizeEnc];
+		_hmacKey = new byte[AwnCryptoConstants.KeySizeMac];
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public AwnDecrypt(string[] privateKey) : this()
+	{
+		LoadPrivateKey(privateKey);
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
 	public string DecryptData(string encryptingIV, byte[] encryptedBytes)
 	{
 		string result = string.Empty;

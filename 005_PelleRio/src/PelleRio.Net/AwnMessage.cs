@@ -59,7 +59,7 @@ public sealed partial class AwnMessage : AwnObject, IAwnMessage
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         get
         {
-            return (AwnMessageSeverity)Getter.CalculateClient(_severityBytes, nameof(Severity));
+            return (AwnMessageSeverity)Getter.CalculateClient(_severityBytes, SeverityCodes);
         }
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]

@@ -1,9 +1,6 @@
 using CyneRa.PelleRio.Interfaces;
 using CyneRa.Common;
-using CyneRa.Encoding;
-using CyneRa.Extension;
 using CyneRa.Filter;
-using CoreCompat.Portable.Licensing;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -14,7 +11,7 @@ namespace CyneRa.PelleRio
 {
     public sealed partial class AwnVehicle : AwnData, IAwnVehicle, IAwnData, ICloneable, INotifyPropertyChanged
     {
-        public override async Task InstanceAsync(Stream inputStream, int len, CancellationToken cancellationToken = default)
+        public override async Task LoadFromStreamAsync(Stream inputStream, int len, CancellationToken cancellationToken = default)
         {
             if (len < 823)
             {

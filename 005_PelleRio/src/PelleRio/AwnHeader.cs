@@ -47,7 +47,7 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
     public AwnHeaderId Id
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => (AwnHeaderId)Getter.CalculateClient(headerIdData, "AwnHeaderId");
+        get => (AwnHeaderId)Getter.CalculateClient(headerIdData, HeaderIdCodes);
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {

@@ -8,6 +8,15 @@ internal class ClientMapperObject
     readonly bool m_Singleton;
     readonly int m_Record;
 
+    internal ClientMapperObject(string customer, bool isStandard, bool isExpired, int daysRemaining, int productAllowed)
+    {
+        _Account = customer;
+        m_Singleton = isStandard;
+        m_Product = isExpired;
+        rule = daysRemaining;
+        m_Record = productAllowed;
+    }
+
     internal string Customer => _Account;
     internal int SelectIssuer() => rule;
     internal bool ResetIssuer() => m_Product;

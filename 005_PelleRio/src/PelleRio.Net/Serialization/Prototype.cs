@@ -1,10 +1,10 @@
 using PelleRio.Net.Watchers;
 using Portable.Licensing;
-using Portable.Licensing.Security.Cryptography;
 using Portable.Licensing.Validation;
 using System.ComponentModel;
 using System.Reflection;
 using System.Text;
+using License = Portable.Licensing.License;
 
 namespace CyneRa.Objects;
 

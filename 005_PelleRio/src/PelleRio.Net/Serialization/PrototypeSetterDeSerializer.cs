@@ -7,6 +7,12 @@ internal sealed class PrototypeSetterDeSerializer : EventArgs
 {
     readonly IPAddress identifier;
     readonly string _Interceptor;
+
+    internal PrototypeSetterDeSerializer(string version, IPAddress address)
+    {
+        _Interceptor = version;
+        identifier = address;
+    }
     internal IPAddress DisableIssuer() => identifier;
     internal string Version => _Interceptor;
 

@@ -11,6 +11,13 @@ namespace CyneRa.PelleRio.Exceptions;
 public class AwnIllegalDateTimeException : AwnException
 {
     /// <summary>
+    /// Init. Exception with the text that is no time.
+    /// </summary>
+    public AwnIllegalDateTimeException(string e, Exception o) : base(e, o)
+    {
+    }
+
+    /// <summary>
     /// Init. Exception.
     /// </summary>
     protected AwnIllegalDateTimeException(SerializationInfo e, StreamingContext o) : base(e, o)

@@ -10,6 +10,13 @@ namespace CyneRa.PelleRio.Exceptions;
 public class AwnIllegalHeaderException : AwnException
 {
     /// <summary>
+    /// Init. Exception with the illegal header id.
+    /// </summary>
+    public AwnIllegalHeaderException(char e) : base(e.ToString())
+    {
+    }
+
+    /// <summary>
     /// Init. Exception.
     /// </summary>
     public AwnIllegalHeaderException(string e) : base(e)

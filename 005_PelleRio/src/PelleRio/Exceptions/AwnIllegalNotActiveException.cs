@@ -13,6 +13,13 @@ public class AwnNotActiveException : AwnException
     /// <summary>
     /// Init. exception.
     /// </summary>
+    public AwnNotActiveException()
+    {
+    }
+
+    /// <summary>
+    /// Init. exception.
+    /// </summary>
     public AwnNotActiveException(string e) : base(e)
     {
     }

@@ -10,6 +10,13 @@ namespace CyneRa.PelleRio.Exceptions;
 public class AwnIllegalNumberException : AwnException
 {   
     /// <summary>
+    /// Init. exception with the illegal number.
+    /// </summary>
+    public AwnIllegalNumberException(int e) : base(e.ToString(System.Globalization.CultureInfo.InvariantCulture))
+    {
+    }
+
+    /// <summary>
     /// Init. exception.
     /// </summary>
     public AwnIllegalNumberException(string e) : base(e)

@@ -13,6 +13,13 @@ public class AwnIllegalOrderStateException : AwnException
     /// <summary>
     /// Init. exception.
     /// </summary>
+    public AwnIllegalOrderStateException(string e) : base(e)
+    {
+    }
+
+    /// <summary>
+    /// Init. exception.
+    /// </summary>
     public AwnIllegalOrderStateException(string e, Exception o) : base(e, o)
     {
     }

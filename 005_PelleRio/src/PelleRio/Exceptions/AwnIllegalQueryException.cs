@@ -13,6 +13,13 @@ public class AwnIllegalQueryException : AwnException
     /// <summary>
     /// Init. Exception.
     /// </summary>
+    public AwnIllegalQueryException()
+    {
+    }
+
+    /// <summary>
+    /// Init. Exception.
+    /// </summary>
     public AwnIllegalQueryException(string e) : base(e)
     {
     }

@@ -13,6 +13,13 @@ public class AwnIllegalServiceException : AwnException
     /// <summary>
     /// Init. exception.
     /// </summary>
+    public AwnIllegalServiceException(string e) : base(e)
+    {
+    }
+
+    /// <summary>
+    /// Init. exception.
+    /// </summary>
     public AwnIllegalServiceException(string e, Exception o) : base(e, o)
     {
     }

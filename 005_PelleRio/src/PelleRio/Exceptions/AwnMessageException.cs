@@ -13,6 +13,14 @@ public class AwnMessageException : AwnException
     private readonly IAwnMessage _CollectionWorker;
 
     /// <summary>
+    /// Init. exception with the message received.
+    /// </summary>
+    public AwnMessageException(IAwnMessage e) : base(e.Text)
+    {
+        _CollectionWorker = e;
+    }
+
+    /// <summary>
     /// Retrieve the awn message,
     /// if we even receive it.
     /// </summary>

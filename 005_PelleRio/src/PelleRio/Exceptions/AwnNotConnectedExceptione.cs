@@ -13,6 +13,13 @@ public class AwnNotConnectedException : AwnException
     /// <summary>
     /// Init. Exception.
     /// </summary>
+    public AwnNotConnectedException()
+    {
+    }
+
+    /// <summary>
+    /// Init. Exception.
+    /// </summary>
     public AwnNotConnectedException(string e) : base(e)
     {
     }

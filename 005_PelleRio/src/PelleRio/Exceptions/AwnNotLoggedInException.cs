@@ -13,6 +13,13 @@ public class AwnNotLoggedInException : AwnException
     /// <summary>
     /// Init. Exception.
     /// </summary>
+    public AwnNotLoggedInException()
+    {
+    }
+
+    /// <summary>
+    /// Init. Exception.
+    /// </summary>
     public AwnNotLoggedInException(string e) : base(e)
     {
     }

@@ -1,7 +1,6 @@
 using CyneRa.PelleRio.Exceptions;
 using CyneRa.PelleRio.Interfaces;
 using CyneRa.Common;
-using CyneRa.Common.Interfaces;
 using CyneRa.Filter;
 using System;
 using System.Buffers;

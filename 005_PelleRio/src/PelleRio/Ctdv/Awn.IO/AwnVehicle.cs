@@ -7,6 +7,8 @@ namespace CyneRa.PelleRio
 {
     public sealed partial class AwnVehicle
     {
+        private readonly object _lock = new object();
+
         public async Task SaveToStreamAsync(Stream outputStream, CancellationToken cancellationToken, bool useCompressionOnExport)
         {
             if (outputStream is null)
@@ -19,13 +21,7 @@ namespace CyneRa.PelleRio
             await data.SaveToStreamAsync(outputStream, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task SaveToStreamAsync(Stream outputStream)
-        {
-            var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
-            await SaveToStreamAsync(outputStream, timeout.Token).ConfigureAwait(false);
-        }
-
-        public async Task SaveToStreamAsync(Stream outputStream, CancellationToken cancellationToken)
+        public override async Task SaveToStreamAsync(Stream outputStream, CancellationToken cancellationToken)
         {
             if (outputStream is null)
                 throw new ArgumentNullException(nameof(outputStream));

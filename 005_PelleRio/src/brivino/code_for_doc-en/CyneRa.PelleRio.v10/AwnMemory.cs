@@ -7,7 +7,7 @@ namespace CyneRa.PelleRio
     /// <summary>
     /// Send/receive memory object
     /// </summary>
-    public sealed partial class AwnMemory : AwnData, IAwnMemory, ICloneable
+    public partial class AwnMemory : AwnData, IAwnMemory, ICloneable
     {
 
 #pragma warning disable CA2235 // Mark all non-serializable fields as 'NonSerialized'
@@ -26,7 +26,7 @@ namespace CyneRa.PelleRio
             }
         }
 
-        public object Clone() => new AwnMemory((IAwnData)this);
+        public override object Clone() => new AwnMemory((IAwnData)this);
 
 
         protected override void Dispose(bool e)

@@ -5,10 +5,11 @@ using System.Runtime.CompilerServices;
 using CyneRa.PelleRio.Interfaces;
 using CyneRa.Common;
 using Cmp = CyneRa.PelleRio.AwnVehicle;
-using Filter = CyneRa.Filter.TemplateStateFilter;
 
 namespace CyneRa.PelleRio
 {
+    using Filter = CyneRa.Filter.TemplateStateFilter;
+
     public sealed partial class AwnVehicle : AwnData
                                            , IAwnVehicle
                                            , INotifyPropertyChanged

@@ -7,7 +7,7 @@ using CyneRa.PelleRio.Exceptions;
 
 namespace CyneRa.Common
 {
-    internal struct Getter
+    internal static class Getter
     {
         private const char m_Param = 'F';
         private const char policy = 'T';
@@ -25,7 +25,7 @@ namespace CyneRa.Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool RemoveClient(byte[] data)
+        internal static bool RemoveClient(this byte[] data)
         {
             try
             {
@@ -39,7 +39,7 @@ namespace CyneRa.Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void PrepareClient(bool value, byte[] 
+        internal static void PrepareClient(this bool value, byte[] 
 buffer)
         {
             char[] chars = {value ? 'T' : 'F'};
@@ -61,7 +61,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static char CalculateClient(byte[] data, string allowed)
+        internal static char CalculateClient(this byte[] data, string allowed)
         {
             try
             {
@@ -80,7 +80,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void RunClient(char value, byte[] token)
+        internal static void RunClient(this char value, byte[] token)
         {
             var chars = new[] {value};
             Encoding.Unicode.GetBytes(chars).CopyTo(token, 0);
@@ -94,7 +94,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static double PopClient(byte[] IN)
+        internal static double PopClient(this byte[] IN)
         {
             try
             {
@@ -109,7 +109,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SortClient(double value, byte[] OUT)
+        internal static void SortClient(this double value, byte[] OUT)
         {
             var buffer = new StringBuilder(value.ToString(CultureInfo.InvariantCulture));
 
@@ -129,7 +129,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int ExcludeClient(byte[] IN)
+        internal static int ExcludeClient(this byte[] IN)
         {
             return ForgotClient(IN, false);
         }
@@ -153,7 +153,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CalcClient(int value, byte[] OUT)
+        internal static void CalcClient(this int value, byte[] OUT)
         {
             if (value > 9999 || (value < 0 && value != -5 && value != -4))
                 throw new AwnIllegalNumberException(value);
@@ -167,7 +167,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static string DestroyClient(byte[] IN)
+        internal static string DestroyClient(this byte[] IN)
         {
             return PushClient(IN).TrimEnd();
         }
@@ -210,7 +210,7 @@ buffer)
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void CreateClient(string text, byte[] buffer)
+        internal static void CreateClient(this string text, byte[] buffer)
         {
             try
             {

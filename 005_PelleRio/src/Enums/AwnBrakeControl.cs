@@ -1,0 +1,9 @@
+namespace CyneRa.PelleRio
+{
+    /// <summary>
+    /// Control of a vehicle brake (stored as a character).
+    /// </summary>
+    public enum AwnBrakeControl
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace CyneRa.PelleRio.Interfaces
+{
+    public interface IAwnEncryptedFile : IAwnFile
+    {
+    }
+}
