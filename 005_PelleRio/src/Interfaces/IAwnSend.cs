@@ -11,7 +11,7 @@ namespace CyneRa.PelleRio.Interfaces
         int Pos { get; set; }
 
         /// <summary>
-        /// The data sent: the text of direct data, else the name of the file that holds it.
+        /// The text of the data sent; for a file, its name.
         /// </summary>
         string Result { get; }
     }
