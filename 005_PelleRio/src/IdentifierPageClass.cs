@@ -12,15 +12,26 @@ namespace PelleRio.Net.Classes
 {
     internal sealed class IdentifierPageClass
     {
-        readonly AwnDebug debug;
+        readonly IAwnDebug debug;
         readonly Stream input;
         readonly Stream output;
-        readonly AwnService service;
+        readonly IAwnReceivingService service;
 
         volatile bool running = false;
         AwnMessage message;
         AwnReady ready;
         Thread thread;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal IdentifierPageClass(IAwnReceivingService service, NetworkStream data, IAwnDebug debug)
+        {
+            this.service = service;
+            this.debug = debug;
+            input = data;
+            output = data;
+            running = true;
+            Start();
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal bool LogoutClient()

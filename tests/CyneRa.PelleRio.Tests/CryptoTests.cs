@@ -26,6 +26,17 @@ public class CryptoTests
     }
 
     [Fact]
+    public void The_factory_makes_a_decrypter_only_for_the_mode_the_encrypter_reports()
+    {
+        var (publicKey, privateKey) = NewKeyPair();
+        var encrypt = AwnFactory.CreateAwnEncrypt(publicKey);
+        encrypt.EncryptData("result", out var encoded, out var clientKey);
+
+        Assert.Equal("result", AwnFactory.CreateAwnDecrypt(encrypt.CryptoMode, privateKey)!.DecryptData(clientKey, encoded));
+        Assert.Null(AwnFactory.CreateAwnDecrypt("ECB-None", privateKey));
+    }
+
+    [Fact]
     public void Tampered_data_fails_its_mac_and_decrypts_to_nothing()
     {
         var (publicKey, privateKey) = NewKeyPair();

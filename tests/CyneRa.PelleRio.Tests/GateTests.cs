@@ -2,6 +2,7 @@ using System.ComponentModel;
 using CyneRa.Objects;
 using CyneRa.PelleRio;
 using PelleRio.Net.Maps;
+using PelleRio.Net.Readers;
 
 namespace CyneRa.PelleRio.Tests;
 
@@ -35,6 +36,18 @@ public class GateTests
     [Fact]
     public void A_sequence_block_is_refused_at_its_own_gate() =>
         RefusedAt("PelleRio.Net.Maps.FilterOrderMapping", () => new FilterOrderMapping());
+
+    [Fact]
+    public void The_factory_makes_no_service_past_the_service_gate() =>
+        RefusedAt("CyneRa.PelleRio.AwnService", () => AwnFactory.CreateAwnService());
+
+    [Fact]
+    public void The_factory_makes_no_async_service_past_the_getter_gate() =>
+        RefusedAt("CyneRa.Common.Getter", () => AwnFactory.CreateAwnAsyncService());
+
+    [Fact]
+    public void The_service_discovery_is_refused_at_its_own_gate() =>
+        RefusedAt("PelleRio.Net.Readers.FacadeConfigurationReader", () => FacadeConfigurationReader.StopIssuer(null!));
 
     [Fact]
     public void Activation_is_refused_when_no_licence_is_found() =>

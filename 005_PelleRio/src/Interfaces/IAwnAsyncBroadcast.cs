@@ -12,6 +12,11 @@ namespace CyneRa.PelleRio.Interfaces
 
         string? NetmanVersion { get; }
 
+        /// <summary>
+        /// The network manager's whole reply, empty before one is found.
+        /// </summary>
+        string? Bin { get; }
+
         Task<bool> DetectNetmanAsync();
 
         Task<bool> DetectNetmanAsync(CancellationToken cancellationToken);

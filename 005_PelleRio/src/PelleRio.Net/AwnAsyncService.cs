@@ -2,9 +2,6 @@ using System.Net;
 using System.Net.Sockets;
 using CyneRa.PelleRio.Exceptions;
 using CyneRa.PelleRio.Interfaces;
-using CyneRa.PelleRio.Modules.Constants;
-using CyneRa.PelleRio.Modules.Filters;
-using CyneRa.PelleRio.Modules.Wrappers;
 
 namespace CyneRa.PelleRio;
 

@@ -8,6 +8,7 @@ namespace CyneRa.PelleRio
     using System.Net;
     using System.Net.Sockets;
     using System.Reflection;
+    using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using System.Threading;
     using System.Timers;
@@ -25,7 +26,7 @@ namespace CyneRa.PelleRio
     /// <summary>
     /// Component providing access to the core interfaces for asanetwork communication
     /// </summary>
-    public sealed class AwnService : Component, ISupportInitialize, IAwnService, IAwnServiceProperties
+    public sealed class AwnService : Component, ISupportInitialize, IAwnService, IAwnServiceProperties, IAwnReceivingService
     {
         private static int instanceCounter;
         private bool active;
@@ -73,6 +74,16 @@ namespace CyneRa.PelleRio
                     TemplateStateFilter.ce4DmfsmSrOT856tDgfrkMb();
                 }
             }
+        }
+
+        /// <summary>
+        /// Creates an inactive service with its header, login, logout and ready objects and its output queue
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AwnService()
+        {
+            callingAssembly = Assembly.GetCallingAssembly();
+            Initialize();
         }
 
         /// <summary>
@@ -1014,6 +1025,14 @@ namespace CyneRa.PelleRio
 
             RaiseMessageWaiting(this);
         }
+
+        void IAwnReceivingService.WriteState(IAwnSend e) => WriteState(e);
+
+        void IAwnReceivingService.ConnectState() => ConnectState();
+
+        AwnReady IAwnReceivingService.DisableState() => DisableState();
+
+        void IAwnReceivingService.DefineState(IAwnMessage act) => DefineState(act);
 
         [DllImport("user32.dll", EntryPoint = "MessageBoxW", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern int MessageBox(int hWnd, string text, string caption, uint type);

@@ -48,6 +48,16 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         private set;
     }
 
+    /** <inheritdoc /> */
+    public string? Bin
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private set;
+    }
+
     private const int ValueOffset = 3;
 
     private const string NetmanPrefix = "AWN-NETMAN";
@@ -113,6 +123,7 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         NetmanFound = false;
         NetmanVersion = string.Empty;
         NetmanAddress = IPAddress.None;
+        Bin = string.Empty;
     }
 
     /// <summary>
@@ -377,13 +388,8 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         string payload)
     {
         const string separator = "|";
-        const string versionPrefix = "NETMAN/";
-        const string addressPrefix = "AWN-NETMAN";
-
-        if (state == NetmanFound)
-        {
-            return;
-        }
+        const string versionPrefix = "|V:";
+        const string addressPrefix = "|A:";
 
         lock (this)
         {
@@ -397,6 +403,7 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
             if (state && endPoint != null && payload != null)
             {
                 NetmanAddress = endPoint.Address;
+                Bin = payload;
 
                 NetmanVersion = payload[(payload.LastIndexOf(versionPrefix, StringComparison.Ordinal) + ValueOffset)..];
 

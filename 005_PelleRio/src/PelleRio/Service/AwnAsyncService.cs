@@ -15,7 +15,7 @@ namespace CyneRa.PelleRio
         private async Task RemoveIssuer(IAwnObject value, CancellationToken cancellationToken)
         {
             using var workerController = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            await AnnounceAsync(workerController.Token).ConfigureAwait(false);
+            await PublishIssuer(value, workerController.Token).ConfigureAwait(false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -29,15 +29,6 @@ namespace CyneRa.PelleRio
                 throw new AwnNotConnectedException();
 
             await ValidateIssuer(cancellationToken).ConfigureAwait(false);
-        }
-
-        /// <summary>Attempts to connect and returns whether the operation succeeded.</summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private async Task<bool> ConnectAsync()
-        {
-            using var workerController = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            bool result = await ConnectAsync(workerController.Token).ConfigureAwait(false);
-            return result;
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
 	private Stream _Indexer;
 
-	private FieldState m_Dic;
+	private IdentifierPageClass m_Dic;
 
 	private Socket _Item;
 
@@ -372,8 +372,8 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 			MessageHeader entity = new()
 			{
 				Debug = awnAsyncService.Debug,
-				DLoc = awnAsyncService.page.DLoc,
-				DId = awnAsyncService.page.DId,
+				DLoc = awnAsyncService.DLoc,
+				DId = awnAsyncService.DId,
 				ID = awnAsyncService.page.Bin,
 				TID = new AwnTransactionId(((int)awnAsyncService.m_Collection.SelectIssuer()).ToString("X")),
 				Ready = awnAsyncService.m_Task,
@@ -381,6 +381,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				Message = MessageValues.Announcement
 			};
 			awnAsyncService._Setter.PreparePacket(entity);
+			awnAsyncService.PublishIssuer(awnAsyncService._Setter, default).GetAwaiter().GetResult();
 		});
 	}
 
@@ -403,6 +404,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				Message = MessageValues.Announcement
 			};
 			awnAsyncService._Setter.PreparePacket(entity);
+			awnAsyncService.PublishIssuer(awnAsyncService._Setter, cancellationToken).GetAwaiter().GetResult();
 		});
 	}
 

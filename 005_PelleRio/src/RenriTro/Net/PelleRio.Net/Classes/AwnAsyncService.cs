@@ -35,11 +35,8 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force)
     {
-        await QueryIssuer(default);
-        AssetIssuer();
-        await ValidateIssuer(default);
-        await ResolveIssuer(default);
-        await ConnectIssuer(default);
+        var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        await SayReadyAsync(repeat, since, force, cts.Token).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -55,83 +52,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force, CancellationToken cancellationToken)
     {
-        await QueryIssuer(cancellationToken);
-        AssetIssuer();
-        await ValidateIssuer(cancellationToken);
-        await ResolveIssuer(cancellationToken);
-        await ConnectIssuer(cancellationToken);
-    }
-
-    /// <summary>
-    /// [No Strong References]
-    /// The task indicator that sending message both compiled and dynamic-loaded through
-    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
-    /// to AwnCompiler class to create one.
-    /// </summary>
-    /// <param name="e">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
-    /// </param>
-    /// <returns></returns>
-    public async Task SendAsync(IAwnSend e)
-    {
-        await DefineIssuer(e, default);
-        await PublishIssuer(e, default);
-    }
-
-    /// <summary>
-    /// [No Strong References]
-    /// The task indicator that sending message both compiled and dynamic-loaded through
-    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
-    /// to AwnCompiler class to create one.
-    /// </summary>
-    /// <param name="e">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
-    /// </param>
-    /// <param name="cancellationToken"></param>
-    /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, CancellationToken cancellationToken)
-    {
-        await DefineIssuer(e, cancellationToken);
-        await PublishIssuer(e, cancellationToken);
-    }
-
-    /// <summary>
-    /// [No Strong References]
-    /// The task indicator that sending message both compiled and dynamic-loaded through
-    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
-    /// to AwnCompiler class to create one.
-    /// </summary>
-    /// <param name="e">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
-    /// </param>
-    /// <param name="useSuppliedHeader"></param>
-    /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, bool useSuppliedHeader)
-    {
-        await DefineIssuer(e, default);
-        await PublishIssuer(e, default);
-    }
-
-    /// <summary>
-    /// [No Strong References]
-    /// The task indicator that sending message both compiled and dynamic-loaded through
-    /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
-    /// to AwnCompiler class to create one.
-    /// </summary>
-    /// <param name="e">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
-    /// </param>
-    /// <param name="useSuppliedHeader"></param>
-    /// <param name="cancellationToken"></param>
-    /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, bool useSuppliedHeader, CancellationToken cancellationToken)
-    {
-        await DefineIssuer(e, cancellationToken);
-        await PublishIssuer(e, cancellationToken);
+        await FetchStream(force, repeat, since, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -148,8 +69,8 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SendAsync(IAwnSend e, string targetDLoc)
     {
-        await DefineIssuer(e, default);
-        await PublishIssuer(e, default);
+        var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        await SendAsync(e, targetDLoc, cts.Token).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -167,8 +88,11 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SendAsync(IAwnSend e, string targetDLoc, CancellationToken cancellationToken)
     {
-        await DefineIssuer(e, cancellationToken);
-        await PublishIssuer(e, cancellationToken);
+        e.Header = Header;
+        e.Header.DLoc = targetDLoc;
+        e.Header.Time = new AwnDateTime();
+        e.Header.Id = AwnHeaderId.SendId;
+        await SendAsync(e, true, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -205,6 +129,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
     private async Task QueryIssuer(CancellationToken cancellationToken)
     {
+        await ((IAwnAsyncService)this).Connect(cancellationToken).ConfigureAwait(false);
     }
 
     #region Environment Processors
@@ -222,7 +147,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
                 return;
 
             netStream = new NetworkStream(_Item, FileAccess.ReadWrite, false);
-            m_Dic = new FieldState(this, netStream, _Repository);
+            m_Dic = new IdentifierPageClass(this, netStream, _Repository);
             _Indexer = new BufferedStream(netStream);
         }
         catch (IOException e) { _Repository.WriteLine(e.Message); }
@@ -297,7 +222,9 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
             case AwnReferenceId.Config2:
                 break;
             default:
-                throw new AwnIllegalQueryException(TemplateStateFilter.InstantiateWorker(784) + i.ToString());
+                if ((int)i < '1' || (int)i > '5')
+                    throw new AwnIllegalQueryException(TemplateStateFilter.InstantiateWorker(784) + i.ToString());
+                break;
         }
 
         if (string.IsNullOrEmpty(targetAsShortcut))

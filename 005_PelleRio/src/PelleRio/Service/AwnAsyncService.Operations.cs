@@ -1,0 +1,266 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using CyneRa.Consumers;
+using CyneRa.PelleRio.Exceptions;
+using CyneRa.PelleRio.Interfaces;
+using PelleRio.Net.Classes;
+using PelleRio.Net.Maps;
+using static CyneRa.Filter.TemplateStateFilter;
+
+namespace CyneRa.PelleRio;
+
+/// <summary>
+/// The operations behind the asynchronous service's tasks, done as <see cref="AwnService"/> does them:
+/// the licence check and discovery on connect, login and logoff by the login object, sends by the
+/// service's connection, and the objects that its passive client receives.
+/// </summary>
+public sealed partial class AwnAsyncService : IAwnReceivingService
+{
+	private IAwnSend m_Received;
+
+	/// <summary>
+	/// Creates a service that is not connected, with its header, login, logout and ready objects.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public AwnAsyncService()
+	{
+		_Mock = _Mock + 1;
+		_Repository = new AwnDebug(false, _Mock, this);
+		_Watcher = new AwnHeader();
+		m_Task = new AwnReady();
+		_Setter = new WriterWorkerConsumer();
+		_Order = new WriterWorkerConsumer();
+		page = AwnAsyncBroadcast.GetInstance(_Repository);
+		m_Factory = IPAddress.None;
+		UseBroadcasts = true;
+	}
+
+	/// <summary>
+	/// Checks the licence, finds the network manager (by broadcast if used), connects and logs in.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private bool PerformConnect()
+	{
+		using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+		if (QueryAsync(timeout.Token).GetAwaiter().GetResult())
+		{
+			PerformLogin();
+		}
+		return IsConnected && IsLoggedIn;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void PerformDisconnect()
+	{
+		((IAwnAsyncService)this).Logout(CancellationToken.None).GetAwaiter().GetResult();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void PerformSimpleQuery(AwnReferenceId referenceId, string referenceData, AwnDateTime queryTime, int pos)
+	{
+		((IAwnAsyncService)this).SendSimpleQuery(referenceId, referenceData, queryTime, pos, CancellationToken.None).GetAwaiter().GetResult();
+	}
+
+	/// <summary>
+	/// Sends the login object; the logout object keeps the settings it logged in with.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void PerformLogin()
+	{
+		if (!IsConnected)
+			throw new AwnNotConnectedException();
+
+		SendPacket(_Setter, MessageValues.Login);
+		using (var copy = new MemoryStream())
+		{
+			_Setter.SaveToStream(copy, true);
+			copy.Position = 0;
+			_Order.LoadFromStream(copy, true);
+		}
+		IsLoggedIn = true;
+		m_Algo = false;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void PerformLogout()
+	{
+		if (!IsLoggedIn)
+			return;
+
+		SendPacket(_Order, MessageValues.Logoff);
+		IsLoggedIn = false;
+	}
+
+	/// <summary>
+	/// Takes the object received last, if any; says ready for the next one or leaves the ready object unsent.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private IAwnSend PerformReceive(bool sayReady)
+	{
+		IAwnSend received = Interlocked.Exchange(ref m_Received, null);
+		if (received == null)
+			return null;
+
+		if (sayReady)
+			FetchStream(false, AwnRepeat.Last, new AwnDateTime(DateTime.Now), CancellationToken.None).GetAwaiter().GetResult();
+		else
+			m_Algo = false;
+		return received;
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private void SendPacket(WriterWorkerConsumer packet, MessageValues action)
+	{
+		packet.PreparePacket(new MessageHeader
+		{
+			Debug = Debug,
+			DId = packet.Header.DId,
+			DLoc = packet.Header.DLoc,
+			Ready = m_Task,
+			Type = MessageTypes.Request,
+			Message = action
+		});
+		PublishIssuer(packet, CancellationToken.None).GetAwaiter().GetResult();
+	}
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private AwnSend WriteIssuer(IAwnObject anObject)
+	{
+		return anObject as AwnSend ?? new AwnSend((IAwnSend)anObject);
+	}
+
+	void IAwnReceivingService.WriteState(IAwnSend e)
+	{
+		m_Received = e;
+		m_Algo = false;
+	}
+
+	void IAwnReceivingService.ConnectState()
+	{
+		IsConnected = false;
+		IsLoggedIn = false;
+		_Item?.Close();
+		_Item = null;
+		if (UseBroadcasts)
+			page.Reset();
+	}
+
+	AwnReady IAwnReceivingService.DisableState() => new AwnReady(m_Task);
+
+	void IAwnReceivingService.DefineState(IAwnMessage act)
+	{
+		_Repository.WriteLine(act.ToString(), true);
+		if (act.Severity == AwnMessageSeverity.Fatal)
+			((IAwnReceivingService)this).ConnectState();
+	}
+
+	/// <summary>
+	/// Awaitable: writes one object, with its header, to the network manager.
+	/// </summary>
+	private sealed class AwnSendWorker
+	{
+		private readonly Task m_Work;
+
+		internal AwnSendWorker(AwnAsyncService service, IAwnObject item, CancellationToken cancellationToken)
+		{
+			m_Work = Task.Run(() =>
+			{
+				Stream output = service._Indexer ?? throw new AwnNotConnectedException();
+				lock (output)
+				{
+					item.SaveToStream(output, true);
+					output.Flush();
+				}
+				service._Repository.WriteLine("Sent: " + item);
+			}, cancellationToken);
+		}
+
+		public TaskAwaiter GetAwaiter() => m_Work.GetAwaiter();
+	}
+
+	/// <summary>
+	/// Awaitable: sends the file or memory data of a send object in sequence blocks.
+	/// </summary>
+	private sealed class AwnDefineWorker
+	{
+		private readonly Task m_Work;
+
+		internal AwnDefineWorker(AwnAsyncService service, IAwnSend send, CancellationToken cancellationToken)
+		{
+			m_Work = SendBlocks(service, send, cancellationToken);
+		}
+
+		public TaskAwaiter GetAwaiter() => m_Work.GetAwaiter();
+
+		private static async Task SendBlocks(AwnAsyncService service, IAwnSend send, CancellationToken cancellationToken)
+		{
+			Stream data;
+			if (send.Data is IAwnFile file)
+			{
+				if (!File.Exists(file.FileName))
+					return;
+				data = new BufferedStream(File.OpenRead(file.FileName));
+			}
+			else if (send.Data is IAwnMemory memory)
+			{
+				data = new MemoryStream(memory.MemoryData.ToArray());
+			}
+			else
+			{
+				throw new AwnIllegalOperationException(InstantiateWorker(12436));
+			}
+
+			using (data)
+			{
+				while (data.Position < data.Length)
+				{
+					var mapping = new FilterOrderMapping { Header = { DId = service.DId, DLoc = service.DLoc } };
+					if (!await mapping.ExcludeIssuer(data, cancellationToken).ConfigureAwait(false))
+					{
+						service._Repository.WriteLine(InstantiateWorker(12662) + mapping);
+						continue;
+					}
+					service._Repository.WriteLine(InstantiateWorker(9878) + mapping);
+					await new AwnSendWorker(service, mapping, cancellationToken);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Awaitable: completes if the service is connected and logged in, else fails with the reason.
+	/// </summary>
+	private sealed class AwnVerifyWorker
+	{
+		private readonly Task m_Work;
+
+		internal AwnVerifyWorker(AwnAsyncService service, CancellationToken cancellationToken)
+		{
+			m_Work = cancellationToken.IsCancellationRequested ? Task.FromCanceled(cancellationToken)
+				: !service.IsConnected ? Task.FromException(new AwnNotConnectedException())
+				: !service.IsLoggedIn ? Task.FromException(new AwnNotLoggedInException())
+				: Task.CompletedTask;
+		}
+
+		public TaskAwaiter GetAwaiter() => m_Work.GetAwaiter();
+	}
+
+	/// <summary>
+	/// Awaitable: asks the network manager for what waits for the service, by the service's repetition.
+	/// </summary>
+	private sealed class AwnQueryWorker
+	{
+		private readonly Task m_Work;
+
+		internal AwnQueryWorker(AwnAsyncService service, CancellationToken cancellationToken)
+		{
+			m_Work = service.FetchStream(true, service.Repeat, new AwnDateTime(service.RepeatSince), cancellationToken);
+		}
+
+		public TaskAwaiter GetAwaiter() => m_Work.GetAwaiter();
+	}
+}
