@@ -52,6 +52,8 @@ public sealed class TestHost : IInfrastructure, ISettingsProvider, IResourceLoad
 
     public XslVariablesDialogViewModel XslVariablesDialog() => new(this);
 
+    public QueryPageViewModel QueryPage() => new(EventAggregator, this, NullLogger<QueryPageViewModel>.Instance);
+
     // IInfrastructure
     public ISettingsProvider SettingsProvider => this;
     public string StylesheetFolder => TestFiles.Stylesheets;
