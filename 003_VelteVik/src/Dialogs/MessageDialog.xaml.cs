@@ -1,3 +1,4 @@
+using System;
 using Microsoft.UI.Xaml;
 using VelteVik.Infrastructure.Interfaces;
 using System.Threading.Tasks;

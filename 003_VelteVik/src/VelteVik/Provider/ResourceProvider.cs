@@ -57,7 +57,7 @@ public class ResourceProvider : IResourceLoader
     /// <inheritdoc />
     public string GetServiceDescription(string serviceName)
     {
-        var service = this.m_ResourceMap.GetValue(serviceName);
+        var service = this.m_ResourceMap.TryGetValue(serviceName);
         return service == null ? serviceName : service.ValueAsString;
     }
 
