@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Xml;
 using Microsoft.Extensions.Logging.Abstractions;
 using VelteVik.Infrastructure.Enums;
@@ -41,6 +42,17 @@ public class XmlProcessorTests : IDisposable
         Assert.Equal("unknown", document.SelectSingleNode("//LAST_REGISTRATION_DATE")!.InnerText);
         Assert.Equal("15.03.2024 10:30", document.SelectSingleNode("//START_TEST")!.InnerText);
         Assert.Equal("15.03.2024 10:45", document.SelectSingleNode("//END_TEST")!.InnerText);
+    }
+
+    [Fact]
+    public void AFileWithoutLanguageAfterAGermanOneHasItsDatesInTheStartCulture()
+    {
+        var start = CultureInfo.CurrentUICulture;
+        Load("<RESULTSHEADER><COUNTRY><LANGUAGE>GERMAN</LANGUAGE></COUNTRY></RESULTSHEADER><RESULT OBJECT=\"BRAKE\"/>");
+
+        var document = Load("<RESULT OBJECT=\"BRAKE\"><HEADER><START_TEST>2025-01-02T03:04:00</START_TEST></HEADER></RESULT>");
+
+        Assert.Equal(new DateTime(2025, 1, 2, 3, 4, 0).ToString("g", start), document.SelectSingleNode("//START_TEST")!.InnerText);
     }
 
     [Fact]

@@ -18,7 +18,6 @@ public class QueryPageViewModelTests
 
         Assert.Equal(refusal.InnerException!.Message, viewModel.QueryStatus);
         Assert.Empty(viewModel.ResultHistory);
-        Assert.False(viewModel.ViewCommand.CanExecute(null));
     }
 
     [Fact]

@@ -19,6 +19,8 @@ public class XmlProcessor : IXmlProcessor
 
     private readonly XmlDocument m_XmlDocument;
 
+    private readonly CultureInfo m_StartCulture = Thread.CurrentThread.CurrentUICulture;
+
     private CultureInfo m_CultureInfoFromXml = Thread.CurrentThread.CurrentUICulture;
 
     public XmlProcessor(ILogger<XmlProcessor> logger)
@@ -180,6 +182,7 @@ public class XmlProcessor : IXmlProcessor
     private string GetLanguage(XPathNavigator navigator)
     {
         var culture = string.Empty;
+        m_CultureInfoFromXml = m_StartCulture;
         //Pass the language to the XSL transformation
         var node = navigator.SelectSingleNode("/RESULTS/RESULTSHEADER/COUNTRY/LANGUAGE");
         if (node != null)
