@@ -17,7 +17,7 @@ namespace CyneRa.PelleRio
 		/// <returns>Task</returns>
 		public async Task SaveToStreamAsync(Stream outputStream)
 		{
-			var timeoutSource = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
+			using var timeoutSource = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
 			await SaveToStreamAsync(outputStream, timeoutSource.Token).ConfigureAwait(false);
 		}
 

@@ -210,8 +210,16 @@ namespace PelleRio.Net.Classes
                 {
                     header = ReadHeader();
                 }
+                // a complete transfer is dispatched by CompleteData, an incomplete one not at all
+                stream.Dispose();
+                return;
             }
+            stream?.Dispose();
             Dispatch(send);
+            if (header != null)
+            {
+                ProcessHeader(header);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

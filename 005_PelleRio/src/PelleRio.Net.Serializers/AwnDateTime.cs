@@ -108,7 +108,7 @@ public sealed partial class AwnDateTime
 		if(this.Type == AwnDateTimeType.Normal){
 			return this._time.ToShortDateString() + TemplateStateFilter.InstantiateWorker(236) + this._time.ToShortTimeString();
 		}
-		return TemplateStateFilter.InstantiateWorker(3118) + this.GetData()?.ToString() + TemplateStateFilter.InstantiateWorker(3118);
+		return TemplateStateFilter.InstantiateWorker(3118) + Getter.DestroyClient(this.GetData()) + TemplateStateFilter.InstantiateWorker(3118);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	static AwnDateTime()

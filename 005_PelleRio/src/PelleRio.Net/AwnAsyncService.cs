@@ -32,24 +32,30 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
     async Task IAwnAsyncService.Disconnect(CancellationToken cancellationToken)
     {
-        CancellationTokenSource cts = new(TimeSpan.FromSeconds(20));
+        using CancellationTokenSource cts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+        cts.CancelAfter(TimeSpan.FromSeconds(20));
         await DisconnectAsync(cts.Token).ConfigureAwait(false);
     }
 
     async Task IAwnAsyncService.Logout(CancellationToken cancellationToken)
     {
-        if (IsConnected && IsLoggedIn)
-            await LogoutAsync(cancellationToken).ConfigureAwait(false);
-
-        _Item?.Close();
-        _Item = null;
-        IsConnected = false;
-        IsLoggedIn = false;
+        try
+        {
+            if (IsConnected && IsLoggedIn)
+                await LogoutAsync(cancellationToken).ConfigureAwait(false);
+        }
+        finally
+        {
+            _Item?.Close();
+            _Item = null;
+            IsConnected = false;
+            IsLoggedIn = false;
+        }
     }
 
     async Task IAwnAsyncService.DoSimpleQuery(AwnReferenceId referenceId, string referenceData, AwnDateTime queryTime, int pos)
     {
-        CancellationTokenSource cts = new(TimeSpan.FromSeconds(20));
+        using CancellationTokenSource cts = new(TimeSpan.FromSeconds(20));
         await DoSimpleQueryAsync(referenceId, referenceData, queryTime, pos, cts.Token).ConfigureAwait(false);
     }
 

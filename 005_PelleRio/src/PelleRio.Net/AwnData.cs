@@ -51,14 +51,14 @@ public partial class AwnData :  IDisposable, IAwnData, ICloneable, INotifyProper
             m_Val = new byte[(numberOfCharacters <= MaxDataSize2) ? (numberOfCharacters * 2) : (MaxByteCount)];
             if (m_Val.Length > 0)
                                                                                                 {
-                num = stream.Read(m_Val, 0, m_Val.Length);
+                num = stream.ReadAtLeast(m_Val, m_Val.Length, false);
                                                                                                 if (num != m_Val.Length)
                                                                                                 throw new IOException("Invalid stream format. Expected count of bytes was: " + m_Val.Length + " but read was: " + num);
                                                                     }
 }
       public virtual async Task LoadFromStreamAsync(Stream inputStream, int numberOfCharacters)
       {
-            CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            using CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
             await LoadFromStreamAsync(inputStream, numberOfCharacters, timeout.Token).ConfigureAwait(false);
             }
       public virtual async Task LoadFromStreamAsync(Stream inputStream, int numberOfCharacters, CancellationToken cancellationToken)
@@ -66,7 +66,7 @@ public partial class AwnData :  IDisposable, IAwnData, ICloneable, INotifyProper
             m_Val = new byte[(numberOfCharacters <= MaxDataSize2) ? (numberOfCharacters * 2) : (MaxByteCount)];
             if (m_Val.Length > 0)
                                                                                                 {
-                int num = await inputStream.ReadAsync(m_Val, 0, m_Val.Length, cancellationToken).ConfigureAwait(false);
+                int num = await inputStream.ReadAtLeastAsync(m_Val, m_Val.Length, false, cancellationToken).ConfigureAwait(false);
                                                                                                 if (num != m_Val.Length)
                                                                                                 throw new IOException("Invalid stream format. Expected count of bytes was: " + m_Val.Length + " but read was: " + num);
                                                                     }
@@ -77,7 +77,7 @@ public partial class AwnData :  IDisposable, IAwnData, ICloneable, INotifyProper
       }
       public virtual async Task SaveToStreamAsync(Stream outputStream)
       {
-            CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            using CancellationTokenSource timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
             await SaveToStreamAsync(outputStream, timeout.Token).ConfigureAwait(false);
                                                                     }
       public virtual async Task SaveToStreamAsync(Stream outputStream, CancellationToken cancellationToken)

@@ -91,7 +91,7 @@ public sealed partial class AwnMessage : AwnObject, IAwnMessage
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public override async Task SaveToStreamAsync(Stream outputStream, bool saveHeader)
     {
-        var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         await SaveToStreamAsync(outputStream, saveHeader, cts.Token).ConfigureAwait(false);
     }
 
@@ -114,15 +114,15 @@ public sealed partial class AwnMessage : AwnObject, IAwnMessage
         {
             return false;
         }
-        if (inputStream.Read(_numberBytes, 0, _numberBytes.Length) != _numberBytes.Length)
+        if (inputStream.ReadAtLeast(_numberBytes, _numberBytes.Length, false) != _numberBytes.Length)
         {
             return false;
         }
-        if (inputStream.Read(_severityBytes, 0, _severityBytes.Length) != _severityBytes.Length)
+        if (inputStream.ReadAtLeast(_severityBytes, _severityBytes.Length, false) != _severityBytes.Length)
         {
             return false;
         }
-        if (inputStream.Read(_textBytes, 0, _textBytes.Length) != _textBytes.Length)
+        if (inputStream.ReadAtLeast(_textBytes, _textBytes.Length, false) != _textBytes.Length)
         {
             return false;
         }
@@ -132,7 +132,7 @@ public sealed partial class AwnMessage : AwnObject, IAwnMessage
     [MethodImplAttribute(MethodImplOptions.NoInlining)]
     public override async Task<bool> LoadFromStreamAsync(Stream inputStream, bool loadHeader)
     {
-        var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         return await LoadFromStreamAsync(inputStream, loadHeader, cts.Token).ConfigureAwait(false);
     }
 
@@ -143,15 +143,15 @@ public sealed partial class AwnMessage : AwnObject, IAwnMessage
         {
             return false;
         }
-        if (await inputStream.ReadAsync(_numberBytes, 0, _numberBytes.Length, cancellationToken).ConfigureAwait(false) != _numberBytes.Length)
+        if (await inputStream.ReadAtLeastAsync(_numberBytes, _numberBytes.Length, false, cancellationToken).ConfigureAwait(false) != _numberBytes.Length)
         {
             return false;
         }
-        if (await inputStream.ReadAsync(_severityBytes, 0, _severityBytes.Length, cancellationToken).ConfigureAwait(false) != _severityBytes.Length)
+        if (await inputStream.ReadAtLeastAsync(_severityBytes, _severityBytes.Length, false, cancellationToken).ConfigureAwait(false) != _severityBytes.Length)
         {
             return false;
         }
-        if (await inputStream.ReadAsync(_textBytes, 0, _textBytes.Length, cancellationToken).ConfigureAwait(false) != _textBytes.Length)
+        if (await inputStream.ReadAtLeastAsync(_textBytes, _textBytes.Length, false, cancellationToken).ConfigureAwait(false) != _textBytes.Length)
         {
             return false;
         }

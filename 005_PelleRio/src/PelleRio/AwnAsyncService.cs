@@ -69,13 +69,13 @@ namespace CyneRa.PelleRio
 
         public async Task SendAsync(IAwnSend s)
         {
-            var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
             await SendAsync(s, cts.Token).ConfigureAwait(false);
         }
 
         public async Task SendAsync(IAwnSend s, bool useSuppliedHeader)
         {
-            var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+            using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
             await SendAsync(s, useSuppliedHeader, cts.Token).ConfigureAwait(false);
         }
     }

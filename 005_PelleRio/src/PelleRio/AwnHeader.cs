@@ -64,7 +64,7 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
                     throw new AwnIllegalHeaderException((char)value);
             }
 
-            OnPropertyChanged("HeaderId");
+            OnPropertyChanged("Id");
         }
     }
 
@@ -101,24 +101,25 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override int GetHashCode()
     {
-        return (DId + DLoc).GetHashCode();
+        var id = DId;
+        return (id.EndsWith("@Root") ? id.Substring(0, id.Length - 5) : id).GetHashCode();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public bool LoadFromStream(Stream stream)
     {
         if (stream == null) return false;
-        if (stream.Read(headerIdData, 0, headerIdData.Length) != headerIdData.Length) return false;
+        if (stream.ReadAtLeast(headerIdData, headerIdData.Length, false) != headerIdData.Length) return false;
 
         if ((headerIdData[0] == 0xFF && headerIdData[1] == 0xFE) || (headerIdData[0] == 0xFE && headerIdData[1] == 0xFF))
         {
-            if (stream.Read(headerIdData, 0, headerIdData.Length) != headerIdData.Length) return false;
+            if (stream.ReadAtLeast(headerIdData, headerIdData.Length, false) != headerIdData.Length) return false;
         }
 
-        if (stream.Read(versionData, 0, versionData.Length) != versionData.Length) return false;
-        if (stream.Read(dIdData, 0, dIdData.Length) != dIdData.Length) return false;
-        if (stream.Read(dLocData, 0, dLocData.Length) != dLocData.Length) return false;
-        if (stream.Read(timeData, 0, timeData.Length) != timeData.Length) return false;
+        if (stream.ReadAtLeast(versionData, versionData.Length, false) != versionData.Length) return false;
+        if (stream.ReadAtLeast(dIdData, dIdData.Length, false) != dIdData.Length) return false;
+        if (stream.ReadAtLeast(dLocData, dLocData.Length, false) != dLocData.Length) return false;
+        if (stream.ReadAtLeast(timeData, timeData.Length, false) != timeData.Length) return false;
 
         return true;
     }
@@ -127,7 +128,7 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
     public async Task<bool> LoadFromStreamAsync(Stream inputStream)
     {
         var taskTimeout = TimeSpan.FromSeconds(20);
-        var taskCancel = new CancellationTokenSource(taskTimeout);
+        using var taskCancel = new CancellationTokenSource(taskTimeout);
 
         var result = await LoadFromStreamAsync(inputStream, taskCancel.Token).ConfigureAwait(false);
 
@@ -139,17 +140,17 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
     {
         if (inputStream == null) return false;
 
-        if (await inputStream.ReadAsync(headerIdData, 0, headerIdData.Length, cancellationToken).ConfigureAwait(false) != headerIdData.Length) return false;
+        if (await inputStream.ReadAtLeastAsync(headerIdData, headerIdData.Length, false, cancellationToken).ConfigureAwait(false) != headerIdData.Length) return false;
 
         if ((headerIdData[0] == 0xFF && headerIdData[1] == 0xFE) || (headerIdData[0] == 0xFE && headerIdData[1] == 0xFF))
         {
-            if (await inputStream.ReadAsync(headerIdData, 0, headerIdData.Length, cancellationToken).ConfigureAwait(false) != headerIdData.Length) return false;
+            if (await inputStream.ReadAtLeastAsync(headerIdData, headerIdData.Length, false, cancellationToken).ConfigureAwait(false) != headerIdData.Length) return false;
         }
 
-        if (await inputStream.ReadAsync(versionData, 0, versionData.Length, cancellationToken).ConfigureAwait(false) != versionData.Length) return false;
-        if (await inputStream.ReadAsync(dIdData, 0, dIdData.Length, cancellationToken).ConfigureAwait(false) != dIdData.Length) return false;
-        if (await inputStream.ReadAsync(dLocData, 0, dLocData.Length, cancellationToken).ConfigureAwait(false) != dLocData.Length) return false;
-        if (await inputStream.ReadAsync(timeData, 0, timeData.Length, cancellationToken).ConfigureAwait(false) != timeData.Length) return false;
+        if (await inputStream.ReadAtLeastAsync(versionData, versionData.Length, false, cancellationToken).ConfigureAwait(false) != versionData.Length) return false;
+        if (await inputStream.ReadAtLeastAsync(dIdData, dIdData.Length, false, cancellationToken).ConfigureAwait(false) != dIdData.Length) return false;
+        if (await inputStream.ReadAtLeastAsync(dLocData, dLocData.Length, false, cancellationToken).ConfigureAwait(false) != dLocData.Length) return false;
+        if (await inputStream.ReadAtLeastAsync(timeData, timeData.Length, false, cancellationToken).ConfigureAwait(false) != timeData.Length) return false;
 
         return true;
     }
@@ -168,7 +169,7 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
     public async Task SaveToStreamAsync(Stream outputStream)
     {
         var taskTimeout = TimeSpan.FromSeconds(20);
-        var taskCancel = new CancellationTokenSource(taskTimeout);
+        using var taskCancel = new CancellationTokenSource(taskTimeout);
 
         await SaveToStreamAsync(outputStream, taskCancel.Token).ConfigureAwait(false);
     }
@@ -254,10 +255,10 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
 
         var localId = DId;
         var otherId = other.DId;
-        if (localId.EndsWith("@Root") || localId.EndsWith("@Root"))
+        if (localId.EndsWith("@Root") || otherId.EndsWith("@Root"))
         {
-            if (localId.Length > 5) localId = localId.Substring(5);
-            if (otherId.Length > 5) otherId = otherId.Substring(5);
+            if (localId.EndsWith("@Root")) localId = localId.Substring(0, localId.Length - 5);
+            if (otherId.EndsWith("@Root")) otherId = otherId.Substring(0, otherId.Length - 5);
         }
 
         return string.Compare(localId, otherId, StringComparison.Ordinal);

@@ -209,7 +209,7 @@ namespace CyneRa.PelleRio
                     catch (Exception)
                     {
                         var hostEntry = Dns.GetHostEntry(value);
-                        managerAddress = hostEntry.AddressList[0];
+                        managerAddress = hostEntry.AddressList.First(address => address.AddressFamily == AddressFamily.InterNetwork);
                     }
 
                     state = AwnServiceState.NotConnected;
@@ -1068,12 +1068,16 @@ namespace CyneRa.PelleRio
                 {
                     debug.WriteLine(ecx.ToString());
                     debug.WriteLine(TemplateStateFilter.InstantiateWorker(10516) + Address);
+                    socket.Close();
                     socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     socket.BeginConnect(endPoint, new AsyncCallback(OnConnected), socket);
                 }
                 catch (SocketException ecs)
                 {
                     debug.WriteLine(ecs.ToString());
+                    CloseSocket();
+                    disconnectPending = true;
+                    RaiseEvents();
                 }
             }
         }
@@ -1884,7 +1888,7 @@ namespace CyneRa.PelleRio
 
             try
             {
-                var stream = new BufferedStream(file.OpenRead());
+                using var stream = new BufferedStream(file.OpenRead());
                 try
                 {
                     while (stream.Position < stream.Length)
@@ -2005,14 +2009,14 @@ namespace CyneRa.PelleRio
                 return;
             }
 
+            CheckProperties();
+
             lock (this)
             {
                 active = true;
                 loginPending = loginOnActive;
                 debug.WriteLine(TemplateStateFilter.InstantiateWorker(12884));
             }
-
-            CheckProperties();
 
             if (string.IsNullOrEmpty(Address))
             {

@@ -193,7 +193,7 @@ namespace CyneRa.PelleRio
             int bytesRead = 0;
             foreach (byte[] segment in GetSegments())
             {
-                bytesRead += stream.Read(segment, 0, segment.Length);
+                bytesRead += stream.ReadAtLeast(segment, segment.Length, false);
             }
 
             if (bytesRead != length * 2)

@@ -56,8 +56,8 @@ public sealed class AwnReference : IAwnReference
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal bool LoadFromStream(Stream inputStream)
     {
-        return inputStream.Read(idData, 0, idData.Length) == idData.Length
-            && inputStream.Read(referenceData, 0, referenceData.Length) == referenceData.Length;
+        return inputStream.ReadAtLeast(idData, idData.Length, false) == idData.Length
+            && inputStream.ReadAtLeast(referenceData, referenceData.Length, false) == referenceData.Length;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

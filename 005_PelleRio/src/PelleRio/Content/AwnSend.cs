@@ -129,7 +129,7 @@ public sealed class AwnSend : AwnObject, IAwnSend
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override async Task SaveToStreamAsync(Stream outputStream, bool saveHeader)
     {
-        var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         await SaveToStreamAsync(outputStream, saveHeader, timeout.Token).ConfigureAwait(false);
     }
 
@@ -162,7 +162,7 @@ public sealed class AwnSend : AwnObject, IAwnSend
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override async Task<bool> LoadFromStreamAsync(Stream inputStream, bool loadHeader)
     {
-        var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         return await LoadFromStreamAsync(inputStream, loadHeader, timeout.Token).ConfigureAwait(false);
     }
 
@@ -174,7 +174,7 @@ public sealed class AwnSend : AwnObject, IAwnSend
             return false;
         }
         var fields = new byte[FieldsLength];
-        if (await inputStream.ReadAsync(fields, 0, fields.Length, cancellationToken).ConfigureAwait(false) != fields.Length)
+        if (await inputStream.ReadAtLeastAsync(fields, fields.Length, false, cancellationToken).ConfigureAwait(false) != fields.Length)
         {
             return false;
         }
@@ -192,10 +192,10 @@ public sealed class AwnSend : AwnObject, IAwnSend
     private bool LoadFields(Stream inputStream)
     {
         return m_Reference.LoadFromStream(inputStream)
-            && inputStream.Read(operationData, 0, operationData.Length) == operationData.Length
-            && inputStream.Read(posData, 0, posData.Length) == posData.Length
-            && inputStream.Read(dataTypeData, 0, dataTypeData.Length) == dataTypeData.Length
-            && inputStream.Read(dataLengthData, 0, dataLengthData.Length) == dataLengthData.Length;
+            && inputStream.ReadAtLeast(operationData, operationData.Length, false) == operationData.Length
+            && inputStream.ReadAtLeast(posData, posData.Length, false) == posData.Length
+            && inputStream.ReadAtLeast(dataTypeData, dataTypeData.Length, false) == dataTypeData.Length
+            && inputStream.ReadAtLeast(dataLengthData, dataLengthData.Length, false) == dataLengthData.Length;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

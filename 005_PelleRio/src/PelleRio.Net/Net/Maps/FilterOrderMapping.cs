@@ -13,7 +13,7 @@ namespace PelleRio.Net.Maps;
 internal sealed partial class FilterOrderMapping : AwnObject
 {
 	private const Int32 m_Filter = 4006;
-    private readonly Byte[] invocation = new Byte[4];
+    private readonly Byte[] invocation = new Byte[8];
     private readonly Byte[] _Stub = new Byte[2];
     private Byte[] _Queue;
 
@@ -56,7 +56,7 @@ internal sealed partial class FilterOrderMapping : AwnObject
         {
             Trace.WriteLine(TemplateStateFilter.InstantiateWorker(0x3E2) + ex.Message);
             Trace.Write(ex.StackTrace);
-            result = 0;
+            result = -1;
         }
         return result;
     }
@@ -92,7 +92,7 @@ internal sealed partial class FilterOrderMapping : AwnObject
         Int64 num = inputStream.Length - inputStream.Position;
         Int32 i = num >= m_Filter ? m_Filter : (Int32)num;
         _Queue = new Byte[i];
-        if (i > 0 && inputStream.Read(_Queue, 0, i) != i)
+        if (i > 0 && inputStream.ReadAtLeast(_Queue, i, false) != i)
         {
             return false;
         }
@@ -107,7 +107,7 @@ internal sealed partial class FilterOrderMapping : AwnObject
         Int64 num = inputStream.Length - inputStream.Position;
         Int32 i = num >= m_Filter ? m_Filter : (Int32)num;
         _Queue = new Byte[i];
-        if (i > 0 && await inputStream.ReadAsync(_Queue, 0, i, cancellationToken).ConfigureAwait(false) != i)
+        if (i > 0 && await inputStream.ReadAtLeastAsync(_Queue, i, false, cancellationToken).ConfigureAwait(false) != i)
         {
             return false;
         }
@@ -129,11 +129,11 @@ internal sealed partial class FilterOrderMapping : AwnObject
         {
             return false;
         }
-        if (inputStream.Read( this._Stub, 0, this._Stub.Length ) != this._Stub.Length)
+        if (inputStream.ReadAtLeast( this._Stub, this._Stub.Length, false ) != this._Stub.Length)
         {
             return false;
         }
-        if (inputStream.Read(invocation, 0, invocation.Length) != invocation.Length)
+        if (inputStream.ReadAtLeast(invocation, invocation.Length, false) != invocation.Length)
         {
             return false;
         }
@@ -166,7 +166,7 @@ internal sealed partial class FilterOrderMapping : AwnObject
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override async Task<Boolean> LoadFromStreamAsync(Stream inputStream, Boolean loadHeader)
     {
-        CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
+        using CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
         return await LoadFromStreamAsync(inputStream, loadHeader, cancellationTokenSource.Token).ConfigureAwait(false);
     }
 
@@ -186,13 +186,13 @@ internal sealed partial class FilterOrderMapping : AwnObject
             return false;
         }
         if (await inputStream
-                .ReadAsync(_Stub, 0, _Stub.Length, cancellationToken)
+                .ReadAtLeastAsync(_Stub, _Stub.Length, false, cancellationToken)
                 .ConfigureAwait(false) != _Stub.Length)
         {
             return false;
         }
         if (await inputStream
-                .ReadAsync(invocation, 0, invocation.Length, cancellationToken).ConfigureAwait(false) !=
+                .ReadAtLeastAsync(invocation, invocation.Length, false, cancellationToken).ConfigureAwait(false) !=
             invocation.Length)
         {
             return false;
@@ -252,7 +252,7 @@ internal sealed partial class FilterOrderMapping : AwnObject
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override async Task SaveToStreamAsync(Stream outputStream, Boolean saveHeader)
     {
-        CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
+        using CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20d));
         await SaveToStreamAsync(outputStream, saveHeader, cancellationTokenSource.Token).ConfigureAwait(false);
     }
 

@@ -35,7 +35,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force)
     {
-        var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         await SayReadyAsync(repeat, since, force, cts.Token).ConfigureAwait(false);
     }
 
@@ -69,7 +69,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SendAsync(IAwnSend e, string targetDLoc)
     {
-        var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+        using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
         await SendAsync(e, targetDLoc, cts.Token).ConfigureAwait(false);
     }
 
@@ -150,7 +150,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
             m_Dic = new IdentifierPageClass(this, netStream, _Repository);
             _Indexer = new BufferedStream(netStream);
         }
-        catch (IOException e) { _Repository.WriteLine(e.Message); }
+        catch (IOException e) { _Repository.WriteLine(e.Message); throw; }
     }
 
     /// <summary>

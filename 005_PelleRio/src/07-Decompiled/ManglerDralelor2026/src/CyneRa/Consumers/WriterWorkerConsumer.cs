@@ -146,7 +146,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 				return false;
 			}
 		}
-		if (e.Read(m_UtilsClient, 0, m_UtilsClient.Length) != m_UtilsClient.Length || e.Read(interceptorClient, 0, interceptorClient.Length) != interceptorClient.Length || e.Read(identifierClient, 0, identifierClient.Length) != identifierClient.Length || e.Read(m_WrapperClient, 0, m_WrapperClient.Length) != m_WrapperClient.Length || e.Read(accountClient, 0, accountClient.Length) != accountClient.Length || e.Read(ruleClient, 0, ruleClient.Length) != ruleClient.Length || e.Read(_SingletonClient, 0, _SingletonClient.Length) != _SingletonClient.Length || e.Read(_ProductClient, 0, _ProductClient.Length) != _ProductClient.Length || e.Read(_ObjectClient, 0, _ObjectClient.Length) != _ObjectClient.Length)
+		if (e.ReadAtLeast(m_UtilsClient, m_UtilsClient.Length, false) != m_UtilsClient.Length || e.ReadAtLeast(interceptorClient, interceptorClient.Length, false) != interceptorClient.Length || e.ReadAtLeast(identifierClient, identifierClient.Length, false) != identifierClient.Length || e.ReadAtLeast(m_WrapperClient, m_WrapperClient.Length, false) != m_WrapperClient.Length || e.ReadAtLeast(accountClient, accountClient.Length, false) != accountClient.Length || e.ReadAtLeast(ruleClient, ruleClient.Length, false) != ruleClient.Length || e.ReadAtLeast(_SingletonClient, _SingletonClient.Length, false) != _SingletonClient.Length || e.ReadAtLeast(_ProductClient, _ProductClient.Length, false) != _ProductClient.Length || e.ReadAtLeast(_ObjectClient, _ObjectClient.Length, false) != _ObjectClient.Length)
 		{
 			return false;
 		}
@@ -156,7 +156,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override async Task<bool> LoadFromStreamAsync(Stream e, bool o)
 	{
-		CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20.0));
+		using CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20.0));
 		return await LoadFromStreamAsync(e, o, cancellationTokenSource.Token).ConfigureAwait(continueOnCapturedContext: false);
 	}
 
@@ -170,39 +170,39 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 				return false;
 			}
 		}
-		if (await e.ReadAsync(m_UtilsClient, 0, m_UtilsClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != m_UtilsClient.Length)
+		if (await e.ReadAtLeastAsync(m_UtilsClient, m_UtilsClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != m_UtilsClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(interceptorClient, 0, interceptorClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != interceptorClient.Length)
+		if (await e.ReadAtLeastAsync(interceptorClient, interceptorClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != interceptorClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(identifierClient, 0, identifierClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != identifierClient.Length)
+		if (await e.ReadAtLeastAsync(identifierClient, identifierClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != identifierClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(m_WrapperClient, 0, m_WrapperClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != m_WrapperClient.Length)
+		if (await e.ReadAtLeastAsync(m_WrapperClient, m_WrapperClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != m_WrapperClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(accountClient, 0, accountClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != accountClient.Length)
+		if (await e.ReadAtLeastAsync(accountClient, accountClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != accountClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(ruleClient, 0, ruleClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != ruleClient.Length)
+		if (await e.ReadAtLeastAsync(ruleClient, ruleClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != ruleClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(_SingletonClient, 0, _SingletonClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != _SingletonClient.Length)
+		if (await e.ReadAtLeastAsync(_SingletonClient, _SingletonClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != _SingletonClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(_ProductClient, 0, _ProductClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != _ProductClient.Length)
+		if (await e.ReadAtLeastAsync(_ProductClient, _ProductClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != _ProductClient.Length)
 		{
 			return false;
 		}
-		if (await e.ReadAsync(_ObjectClient, 0, _ObjectClient.Length, s).ConfigureAwait(continueOnCapturedContext: false) != _ObjectClient.Length)
+		if (await e.ReadAtLeastAsync(_ObjectClient, _ObjectClient.Length, false, s).ConfigureAwait(continueOnCapturedContext: false) != _ObjectClient.Length)
 		{
 			return false;
 		}
@@ -230,7 +230,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public override async Task SaveToStreamAsync(Stream e, bool o)
 	{
-		CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20.0));
+		using CancellationTokenSource cancellationTokenSource = new CancellationTokenSource(TimeSpan.FromSeconds(20.0));
 		await SaveToStreamAsync(e, o, cancellationTokenSource.Token).ConfigureAwait(continueOnCapturedContext: false);
 	}
 

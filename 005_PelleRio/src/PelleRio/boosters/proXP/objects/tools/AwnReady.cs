@@ -69,8 +69,8 @@ namespace CyneRa.PelleRio
 					}
 				}
 
-				if (inputStream.Read(_StateState, 0, _StateState.Length) != _StateState.Length) return false;
-				if (inputStream.Read(_WorkerState, 0, _WorkerState.Length) != _WorkerState.Length) return false;
+				if (inputStream.ReadAtLeast(_StateState, _StateState.Length, false) != _StateState.Length) return false;
+				if (inputStream.ReadAtLeast(_WorkerState, _WorkerState.Length, false) != _WorkerState.Length) return false;
 				return true;
 			}
 		}
@@ -78,7 +78,7 @@ namespace CyneRa.PelleRio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override async Task<bool> LoadFromStreamAsync(Stream inputStream, bool loadHeader)
 		{
-			var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+			using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
 			if (!await LoadFromStreamAsync(inputStream, loadHeader, timeout.Token).ConfigureAwait(false)) return false;
 			return true;
 		}
@@ -87,8 +87,8 @@ namespace CyneRa.PelleRio
 		public override async Task<bool> LoadFromStreamAsync(Stream inputStream, bool loadHeader, CancellationToken cancellationToken)
 		{
 			if (loadHeader) if (!await Header.LoadFromStreamAsync(inputStream, cancellationToken).ConfigureAwait(false)) return false;
-			if (await inputStream.ReadAsync(_StateState, 0, _StateState.Length, cancellationToken).ConfigureAwait(false) != _StateState.Length) return false;
-			if (await inputStream.ReadAsync(_WorkerState, 0, _WorkerState.Length, cancellationToken).ConfigureAwait(false) != _WorkerState.Length) return false;
+			if (await inputStream.ReadAtLeastAsync(_StateState, _StateState.Length, false, cancellationToken).ConfigureAwait(false) != _StateState.Length) return false;
+			if (await inputStream.ReadAtLeastAsync(_WorkerState, _WorkerState.Length, false, cancellationToken).ConfigureAwait(false) != _WorkerState.Length) return false;
 			return true;
 		}
 
@@ -114,7 +114,7 @@ namespace CyneRa.PelleRio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override async Task SaveToStreamAsync(Stream outputStream, bool saveHeader)
 		{
-			var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
+			using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(20));
 			await SaveToStreamAsync(outputStream, saveHeader, timeout.Token).ConfigureAwait(false);
 		}
 
