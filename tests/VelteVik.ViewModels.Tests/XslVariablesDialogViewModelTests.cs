@@ -1,3 +1,6 @@
+using VelteVik.Infrastructure.Enums;
+using VelteVik.Infrastructure.Model;
+
 namespace VelteVik.ViewModels.Tests;
 
 public class XslVariablesDialogViewModelTests
@@ -34,5 +37,21 @@ public class XslVariablesDialogViewModelTests
         set.BoolSet[0].Value = true;
         Assert.Equal(new Dictionary<string, string> { ["ShowAddress"] = "1", ["ShowImages"] = "1", ["Logo"] = "logo.png" },
             set.ToDictionary());
+    }
+
+    [Fact]
+    public void WithoutAConfigFolderTheUserValuesAreOfferedNotThoseOfTheTemplateBefore()
+    {
+        using var host = new TestHost();
+        var viewModel = host.XslVariablesDialog();
+        viewModel.XslFile = host.Templates.Items[0];
+        viewModel.UserVariables = [];
+        viewModel.PrepareParamsSet();
+
+        viewModel.XslFile = new Template(Path.Combine(host.Files.Folder, "own.xsl"), "?", "", "", "own", TemplateType.User, host);
+        viewModel.UserVariables = new() { ["ShowAddress"] = "0", ["Logo"] = "logo.png" };
+        viewModel.PrepareParamsSet();
+
+        Assert.Equal(viewModel.UserVariables, viewModel.XslParamSet!.ToDictionary());
     }
 }

@@ -34,6 +34,10 @@ namespace VelteVik.ViewModels.ViewModel
                         XslParamSet = new XslParamSet(UserVariables, ResourceLoader);
                     }
                 }
+                else
+                {
+                    XslParamSet = new XslParamSet(UserVariables, ResourceLoader);
+                }
             }
         }
 
