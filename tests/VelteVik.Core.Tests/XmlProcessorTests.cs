@@ -45,6 +45,29 @@ public class XmlProcessorTests : IDisposable
     }
 
     [Fact]
+    public void ARegistrationDateKeepsItsDayWestOfUtc()
+    {
+        var zone = Environment.GetEnvironmentVariable("TZ");
+        Environment.SetEnvironmentVariable("TZ", "America/New_York");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            Assert.True(TimeZoneInfo.Local.BaseUtcOffset < TimeSpan.Zero);
+            var document = Load("""
+                <RESULTSHEADER><COUNTRY><LANGUAGE>GERMAN</LANGUAGE></COUNTRY><VEHICLE><DATA>
+                  <REGISTRATION_DATE>2024-03-15</REGISTRATION_DATE></DATA></VEHICLE></RESULTSHEADER><RESULT OBJECT="BRAKE"/>
+                """);
+
+            Assert.Equal("15.03.2024", document.SelectSingleNode("//REGISTRATION_DATE")!.InnerText);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
+        }
+    }
+
+    [Fact]
     public void AFileWithoutLanguageAfterAGermanOneHasItsDatesInTheStartCulture()
     {
         var start = CultureInfo.CurrentUICulture;

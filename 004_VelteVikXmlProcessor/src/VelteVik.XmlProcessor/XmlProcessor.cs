@@ -318,7 +318,7 @@ public class XmlProcessor : IXmlProcessor
 
     private string TryParseIsoDate(string isoDate)
     {
-        if (DateTime.TryParse(isoDate, null, DateTimeStyles.AdjustToUniversal, out var result))
+        if (DateTime.TryParse(isoDate, null, DateTimeStyles.AssumeLocal, out var result))
         {
             return result.ToLocalTime().ToString("d", m_CultureInfoFromXml);
         }
