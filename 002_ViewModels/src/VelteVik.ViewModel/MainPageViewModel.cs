@@ -24,6 +24,7 @@ public partial class MainPageViewModel : ViewModelBase
 {
   #region private reference
   private IMappingHandler? m_MappingHandler;
+  private string? m_HtmlFile;
 
   #endregion private reference
 
@@ -243,8 +244,13 @@ public partial class MainPageViewModel : ViewModelBase
 
   private void LoadFromFile()
   {
-    var tmpFile = System.IO.Path.GetTempFileName() + ".html";
+    var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".html");
     File.WriteAllText(tmpFile, CreatedHtml);
+    if (m_HtmlFile != null)
+    {
+      File.Delete(m_HtmlFile);
+    }
+    m_HtmlFile = tmpFile;
 
     // infolog
     Logger?.LogDebug("loading file " + tmpFile);
