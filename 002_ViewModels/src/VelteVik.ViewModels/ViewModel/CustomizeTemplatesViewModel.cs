@@ -120,6 +120,7 @@ public partial class CustomizeTemplatesViewModel
             template.Object = "?";
         Model.Items.Add(template);
         SelectedTemplate = template;
+        Save();
     }
     
     public ObservableCollection<Template> Items
