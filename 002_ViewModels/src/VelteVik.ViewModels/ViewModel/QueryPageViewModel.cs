@@ -123,7 +123,7 @@ public partial class QueryPageViewModel
 
     private static string WriteTempFile(Action<string> write)
     {
-        var path = Path.GetTempFileName() + ".xml";
+        var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
         write(path);
         return path;
     }
