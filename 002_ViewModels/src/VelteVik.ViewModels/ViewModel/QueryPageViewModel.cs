@@ -25,6 +25,8 @@ public partial class QueryPageViewModel
     private static readonly TimeSpan s_QueryTimeout = TimeSpan.FromSeconds(30);
 
     private IAwnService? m_Service;
+    // counts the searches, so that only the last one's timeout reports that nothing came
+    private int m_Queries;
 
     [Property]
     private int m_AgeIndex;
@@ -49,6 +51,7 @@ public partial class QueryPageViewModel
     private async void Find()
     {
         ResultHistory.Clear();
+        var query = ++m_Queries;
         try
         {
             m_Service ??= CreateService();
@@ -59,7 +62,7 @@ public partial class QueryPageViewModel
             QueryStatus = ResourceLoader.GetString("QuerySent");
 
             await Task.Delay(s_QueryTimeout);
-            if (ResultHistory.Count == 0)
+            if (query == m_Queries && ResultHistory.Count == 0)
                 QueryStatus = ResourceLoader.GetString("QueryNone");
         }
         catch (Exception exception)
