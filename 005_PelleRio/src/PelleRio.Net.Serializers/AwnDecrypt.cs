@@ -72,17 +72,7 @@ public class AwnDecrypt : IAwnDecrypt
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static bool BytesEqual(byte[] array1, byte[] array2)
 	{
-		if(array1.Length != array2.Length){
-			return false;
-		}
-		int num = 0;
-		while(num < array1.Length){
-			if(array1[num] != array2[num]){
-				return false;
-			}
-			num++;
-		}
-		return true;
+		return CryptographicOperations.FixedTimeEquals(array1, array2);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void ClearBytes(byte[] x)
