@@ -242,7 +242,7 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
     }
 
     /// <summary>
-    /// <para lang="en">Listens on all sockets and returns the result of the first one that completes.</para>
+    /// <para lang="en">Listens on all sockets until one of them gets a NETMAN reply or all have completed.</para>
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private async Task<bool> WaitForResponseAsync(
@@ -271,11 +271,13 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
                 tasks.Add(ReceiveResponseAsync(s, cancellationToken));
             }
 
-            Task<bool>[] pool = [.. tasks];
+            while (tasks.Count > 0 && !state)
+            {
+                var done = await Task.WhenAny(tasks).WaitAsync(cancellationToken).ConfigureAwait(false);
 
-            var index = Task.WaitAny(pool, cancellationToken);
-
-            state = await pool[index].ConfigureAwait(false);
+                tasks.Remove(done);
+                state = await done.ConfigureAwait(false);
+            }
 
             return state;
         }
