@@ -110,6 +110,11 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
 
         var found = await WaitForResponseAsync(sockets, cancellationToken).ConfigureAwait(false);
 
+        foreach (var s in sockets)
+        {
+            s?.Dispose();
+        }
+
         return found;
     }
 
@@ -195,7 +200,8 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
 
         try
         {
-            var token = new CancellationTokenSource(3_000).Token;
+            using var timeout = new CancellationTokenSource(3_000);
+            var token = timeout.Token;
 
             var buffer = new byte[512];
             var segment = new ArraySegment<byte>(buffer);
@@ -332,11 +338,11 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         IPAddress? localAddress,
         CancellationToken cancellationToken)
     {
-        Socket? result = null;
+        Socket? socket = null;
 
         try
         {
-            var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp)
+            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp)
             {
                 EnableBroadcast = true,
             };
@@ -375,9 +381,10 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         catch (Exception error)
         {
             _debug?.WriteLine(error.ToString(), true);
+            socket?.Dispose();
         }
 
-        return result;
+        return null;
     }
 
     /// <summary>
