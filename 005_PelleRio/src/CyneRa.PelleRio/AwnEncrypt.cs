@@ -70,7 +70,7 @@ namespace CyneRa.PelleRio
 
         private void GenerateKeys()
         {
-            RNGCryptoServiceProvider random = new RNGCryptoServiceProvider();
+            using RNGCryptoServiceProvider random = new RNGCryptoServiceProvider();
             random.GetBytes(sessionKey);
             Buffer.BlockCopy(sessionKey, 0, aesKey, 0, aesKey.Length);
             Buffer.BlockCopy(sessionKey, aesKey.Length, macKey, 0, macKey.Length);
@@ -79,7 +79,7 @@ namespace CyneRa.PelleRio
 
         private byte[] EncryptAes(string rawData)
         {
-            ICryptoTransform encryptor = new AesManaged
+            using AesManaged aes = new AesManaged
             {
                 BlockSize = 128,
                 Mode = CipherMode.CBC,
@@ -87,7 +87,8 @@ namespace CyneRa.PelleRio
                 IV = iv,
                 Key = aesKey,
                 Padding = PaddingMode.PKCS7
-            }.CreateEncryptor();
+            };
+            using ICryptoTransform encryptor = aes.CreateEncryptor();
 
             using (MemoryStream output = new MemoryStream())
             {
@@ -110,7 +111,7 @@ namespace CyneRa.PelleRio
             Buffer.BlockCopy(iv, 0, result, 0, 16);
             Buffer.BlockCopy(cipherText, 0, result, 16, cipherText.Length);
 
-            HMACSHA256 hmac = new HMACSHA256(macKey);
+            using HMACSHA256 hmac = new HMACSHA256(macKey);
             hmac.Initialize();
             hmac.ComputeHash(result, 0, length);
             Buffer.BlockCopy(hmac.Hash, 0, result, length, 32);
