@@ -92,7 +92,8 @@ public class AwnDecrypt : IAwnDecrypt
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private string DecryptAes(byte[] iv, byte[] cipherBytes)
 	{
-		ICryptoTransform transform = new AesManaged(){BlockSize = 128, Mode = CipherMode.CBC, KeySize = 256, IV = iv, Key = _aesKey, Padding = PaddingMode.PKCS7}.CreateDecryptor();
+		using AesManaged aes = new AesManaged(){BlockSize = 128, Mode = CipherMode.CBC, KeySize = 256, IV = iv, Key = _aesKey, Padding = PaddingMode.PKCS7};
+		using ICryptoTransform transform = aes.CreateDecryptor();
 		MemoryStream stream = new MemoryStream(cipherBytes);
 		try{
 			Stream stream2 = new CryptoStream((Stream)stream, transform, CryptoStreamMode.Read);
@@ -124,7 +125,7 @@ public class AwnDecrypt : IAwnDecrypt
 		int startIndex = encryptedBytes.Length - 32;
 		byte[] array = new byte[32];
 		Buffer.BlockCopy((Array)encryptedBytes, startIndex, (Array)array, 0, 32);
-		HMACSHA256 hMACSHA = new HMACSHA256(_hmacKey);
+		using HMACSHA256 hMACSHA = new HMACSHA256(_hmacKey);
 		hMACSHA.Initialize();
 		hMACSHA.ComputeHash(encryptedBytes, 0, startIndex);
 		return BytesEqual(hMACSHA.Hash, array);
