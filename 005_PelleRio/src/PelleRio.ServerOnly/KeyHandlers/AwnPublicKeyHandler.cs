@@ -48,7 +48,9 @@ namespace CyneRa.PelleRio
 
       var signedKeys = new List<string>(keys);
 
-      var signature = Convert.ToBase64String(CreateProvider(signingKeys).Encrypt(keyHash, true));
+      using var provider = CreateProvider(signingKeys);
+
+      var signature = Convert.ToBase64String(provider.Encrypt(keyHash, true));
 
       signedKeys.Add(signature);
 
@@ -90,7 +92,9 @@ namespace CyneRa.PelleRio
 
       signatureBytes = Convert.FromBase64String(signature);
 
-      var signedHash = CreateProvider(signingKeys).Decrypt(signatureBytes, true);
+      using var provider = CreateProvider(signingKeys);
+
+      var signedHash = provider.Decrypt(signatureBytes, true);
 
       var keyHash = ComputeKeyHash(keys);
 
@@ -146,7 +150,7 @@ namespace CyneRa.PelleRio
 
       keyBytes = Convert.FromBase64String(keyText);
 
-      var sha256 = new SHA256Managed();
+      using var sha256 = new SHA256Managed();
 
       return sha256.ComputeHash(keyBytes);
     }
