@@ -358,8 +358,6 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
         {
             if (_ == _Composer)
                 return;
-            _Composer = _;
-
             if (_)
             {
                 m_Registry = ((IPEndPoint)utils).Address;
@@ -381,6 +379,7 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
                 m_Registry = IPAddress.None;
                 m_Object = string.Empty;
             }
+            _Composer = _;
         }
     }
 
