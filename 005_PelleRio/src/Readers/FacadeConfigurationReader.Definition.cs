@@ -166,13 +166,16 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void TestIssuer()
     {
-        foreach (var _ in _Initializer)
+        lock (_Initializer)
         {
-            if (_ == null)
-                continue;
-            _.Close();
+            foreach (var _ in _Initializer)
+            {
+                if (_ == null)
+                    continue;
+                _.Close();
+            }
+            _Initializer.Clear();
         }
-        _Initializer.Clear();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -341,7 +344,8 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
 
             socket.Bind(ipEndPointtype3);
             socket.SendTo(@ref, ipEndPointtype2);
-            _Initializer.Add(socket);
+            lock (_Initializer)
+                _Initializer.Add(socket);
         }
         catch (Exception ex)
         {
