@@ -316,9 +316,10 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     private void InitIssuer(IPAddress _)
     {
         IPEndPoint ipEndPointtype2 = null, ipEndPointtype3 = null;
+        Socket socket = null;
         try
         {
-            var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.EnableBroadcast = true;
             ipEndPointtype2 = new IPEndPoint(IPAddress.Broadcast, m_Writer);
 
@@ -350,6 +351,7 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
         catch (Exception ex)
         {
             dispatcher.WriteLine(ex.ToString(), true);
+            socket?.Close();
         }
     }
 
