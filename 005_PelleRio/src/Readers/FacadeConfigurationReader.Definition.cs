@@ -166,13 +166,16 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void TestIssuer()
     {
-        foreach (var _ in _Initializer)
+        lock (_Initializer)
         {
-            if (_ == null)
-                continue;
-            _.Close();
+            foreach (var _ in _Initializer)
+            {
+                if (_ == null)
+                    continue;
+                _.Close();
+            }
+            _Initializer.Clear();
         }
-        _Initializer.Clear();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -313,9 +316,10 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     private void InitIssuer(IPAddress _)
     {
         IPEndPoint ipEndPointtype2 = null, ipEndPointtype3 = null;
+        Socket socket = null;
         try
         {
-            var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.EnableBroadcast = true;
             ipEndPointtype2 = new IPEndPoint(IPAddress.Broadcast, m_Writer);
 
@@ -341,11 +345,13 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
 
             socket.Bind(ipEndPointtype3);
             socket.SendTo(@ref, ipEndPointtype2);
-            _Initializer.Add(socket);
+            lock (_Initializer)
+                _Initializer.Add(socket);
         }
         catch (Exception ex)
         {
             dispatcher.WriteLine(ex.ToString(), true);
+            socket?.Close();
         }
     }
 
@@ -358,8 +364,6 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
         {
             if (_ == _Composer)
                 return;
-            _Composer = _;
-
             if (_)
             {
                 m_Registry = ((IPEndPoint)utils).Address;
@@ -381,6 +385,7 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
                 m_Registry = IPAddress.None;
                 m_Object = string.Empty;
             }
+            _Composer = _;
         }
     }
 

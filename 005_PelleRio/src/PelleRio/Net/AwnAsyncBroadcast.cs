@@ -110,6 +110,11 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
 
         var found = await WaitForResponseAsync(sockets, cancellationToken).ConfigureAwait(false);
 
+        foreach (var s in sockets)
+        {
+            s?.Dispose();
+        }
+
         return found;
     }
 
@@ -195,7 +200,8 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
 
         try
         {
-            var token = new CancellationTokenSource(3_000).Token;
+            using var timeout = new CancellationTokenSource(3_000);
+            var token = timeout.Token;
 
             var buffer = new byte[512];
             var segment = new ArraySegment<byte>(buffer);
@@ -242,7 +248,7 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
     }
 
     /// <summary>
-    /// <para lang="en">Listens on all sockets and returns the result of the first one that completes.</para>
+    /// <para lang="en">Listens on all sockets until one of them gets a NETMAN reply or all have completed.</para>
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private async Task<bool> WaitForResponseAsync(
@@ -271,11 +277,13 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
                 tasks.Add(ReceiveResponseAsync(s, cancellationToken));
             }
 
-            Task<bool>[] pool = [.. tasks];
+            while (tasks.Count > 0 && !state)
+            {
+                var done = await Task.WhenAny(tasks).WaitAsync(cancellationToken).ConfigureAwait(false);
 
-            var index = Task.WaitAny(pool, cancellationToken);
-
-            state = await pool[index].ConfigureAwait(false);
+                tasks.Remove(done);
+                state = await done.ConfigureAwait(false);
+            }
 
             return state;
         }
@@ -330,11 +338,11 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         IPAddress? localAddress,
         CancellationToken cancellationToken)
     {
-        Socket? result = null;
+        Socket? socket = null;
 
         try
         {
-            var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp)
+            socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp)
             {
                 EnableBroadcast = true,
             };
@@ -373,9 +381,10 @@ public sealed partial class AwnAsyncBroadcast : IAwnAsyncBroadcast
         catch (Exception error)
         {
             _debug?.WriteLine(error.ToString(), true);
+            socket?.Dispose();
         }
 
-        return result;
+        return null;
     }
 
     /// <summary>
