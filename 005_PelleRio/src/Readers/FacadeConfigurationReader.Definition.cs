@@ -225,31 +225,34 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     private bool AddIssuer()
     {
-        foreach (var _ in _Initializer)
+        lock (_Initializer)
         {
-            if (_ == null)
-                continue;
-            try
+            foreach (var _ in _Initializer)
             {
-                if (!_.Poll(1000 * 100, SelectMode.SelectRead))
+                if (_ == null)
                     continue;
-                var __ = _.ReceiveFrom(_Customer, ref utils);
-                if (__ <= 0)
-                    continue;
-                _Expression = Encoding.ASCII.GetString(_Customer, 0, __);
-                dispatcher.WriteLine(utils + TemplateStateFilter.InstantiateWorker(236) + _Expression, true);
-                if (!_Expression.StartsWith(TemplateStateFilter.InstantiateWorker(1268) )|| !m_Code)
-                    continue;
-                InsertIssuer(true);
-                return true;
-            }
-            catch (SocketException ex)
-            {
-                dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1292) + $"{_.LocalEndPoint}" + TemplateStateFilter.InstantiateWorker(1366) + $"{ex.ErrorCode}" + TemplateStateFilter.InstantiateWorker(236) + ex.Message, true);
-            }
-            catch (Exception ex)
-            {
-                dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1374) + ex, true);
+                try
+                {
+                    if (!_.Poll(1000 * 100, SelectMode.SelectRead))
+                        continue;
+                    var __ = _.ReceiveFrom(_Customer, ref utils);
+                    if (__ <= 0)
+                        continue;
+                    _Expression = Encoding.ASCII.GetString(_Customer, 0, __);
+                    dispatcher.WriteLine(utils + TemplateStateFilter.InstantiateWorker(236) + _Expression, true);
+                    if (!_Expression.StartsWith(TemplateStateFilter.InstantiateWorker(1268) )|| !m_Code)
+                        continue;
+                    InsertIssuer(true);
+                    return true;
+                }
+                catch (SocketException ex)
+                {
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1292) + $"{_.LocalEndPoint}" + TemplateStateFilter.InstantiateWorker(1366) + $"{ex.ErrorCode}" + TemplateStateFilter.InstantiateWorker(236) + ex.Message, true);
+                }
+                catch (Exception ex)
+                {
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1374) + ex, true);
+                }
             }
         }
         return false;
