@@ -101,8 +101,13 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override int GetHashCode()
     {
-        var id = DId;
-        return (id.EndsWith("@Root") ? id.Substring(0, id.Length - 5) : id).GetHashCode();
+        return WithoutRoot(DId).GetHashCode();
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private static string WithoutRoot(string id)
+    {
+        return id.EndsWith("@Root") ? id.Substring(0, id.Length - 5) : id;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -253,13 +258,8 @@ public sealed partial class AwnHeader : IComparable, ICloneable, IAwnHeader, INo
         var other = obj as AwnHeader;
         if (other is null) throw new ArgumentException("AwnHeader: Can't compare null references");
 
-        var localId = DId;
-        var otherId = other.DId;
-        if (localId.EndsWith("@Root") || otherId.EndsWith("@Root"))
-        {
-            if (localId.EndsWith("@Root")) localId = localId.Substring(0, localId.Length - 5);
-            if (otherId.EndsWith("@Root")) otherId = otherId.Substring(0, otherId.Length - 5);
-        }
+        var localId = WithoutRoot(DId);
+        var otherId = WithoutRoot(other.DId);
 
         return string.Compare(localId, otherId, StringComparison.Ordinal);
     }
