@@ -76,6 +76,11 @@ namespace VelteVik.Provider
             this.HandleSystemTemplates(resourceLoader, installationTemplates);
             this.HandleExistingTemplates(resourceLoader, installationTemplates);
             this.MergeCustomTemplates();
+            // custom templates that the shared collection no longer holds
+            foreach (var template in this.Templates.Items.Where(t => !t.IsUsed).ToArray())
+            {
+                this.Templates.Items.Remove(template);
+            }
 
             this.WriteMyTemplates();
         }
@@ -112,9 +117,13 @@ namespace VelteVik.Provider
                     }
                 }
 
-                if (existingTemplate.Type == TemplateType.CustomConfig || !existingTemplate.IsUsed)
+                if (existingTemplate.Type == TemplateType.CustomConfig)
                 {
-                    // needs to be processed separately
+                    // needs to be processed separately: kept with its overrides until MergeCustomTemplates finds it
+                    existingTemplate.IsUsed = false;
+                }
+                else if (!existingTemplate.IsUsed)
+                {
                     this.Templates.Items.Remove(existingTemplate);
                 }
             }
@@ -183,6 +192,7 @@ namespace VelteVik.Provider
             foreach (var customTemplate in customTemplates.Items)
             {
                 customTemplate.Type = TemplateType.CustomConfig;
+                customTemplate.IsUsed = true;
                 customTemplate.Directory = this.StylesheetFolder;
                 customTemplate.LogoPath = logoPath;
 
