@@ -90,11 +90,19 @@ namespace CyneRa.PelleRio
         return false;
       }
 
-      signatureBytes = Convert.FromBase64String(signature);
-
       using var provider = CreateProvider(signingKeys);
 
-      var signedHash = provider.Decrypt(signatureBytes, true);
+      byte[] signedHash;
+      try
+      {
+        signatureBytes = Convert.FromBase64String(signature);
+        signedHash = provider.Decrypt(signatureBytes, true);
+      }
+      catch (Exception ex) when (ex is FormatException || ex is CryptographicException)
+      {
+        // a corrupted or forged signature is not valid
+        return false;
+      }
 
       var keyHash = ComputeKeyHash(keys);
 
