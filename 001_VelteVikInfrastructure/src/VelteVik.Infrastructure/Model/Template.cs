@@ -80,8 +80,7 @@ namespace VelteVik.Infrastructure.Model
 				{
 					if (value != "?" && !string.IsNullOrEmpty(value))
 					{
-						var part2 = m_ResourceLoader.GetString(m_Object) + " [" + m_ResourceLoader.GetString("UserTemplate") + "]";
-						Description = part2;
+						Description = m_ResourceLoader.GetString(m_Object) + " [" + m_ResourceLoader.GetString("UserTemplate") + "]";
 					}
 				}
 			}
@@ -92,8 +91,7 @@ namespace VelteVik.Infrastructure.Model
 
 		public string GetFullPath()
 		{
-			var ret = Path.Combine(Directory, FileName);
-			return ret;
+			return Path.Combine(Directory, FileName);
 		}
 
 		public void SetResourceLoader(IResourceLoader loader)
