@@ -1,4 +1,5 @@
 using System.Xml;
+using VelteVik.Infrastructure.Constants;
 
 namespace VelteVik.Infrastructure.ReaderWriter
 {
@@ -35,7 +36,7 @@ namespace VelteVik.Infrastructure.ReaderWriter
 		private string GetConfigFile(string configPath, string xslFile)
 		{
 			var fileName = Path.GetFileName(xslFile);
-			return Path.Combine(configPath, $"config.{fileName}");
+			return Path.Combine(configPath, FileNames.ConfigFilePrefix + fileName);
 		}
 	}
 }
