@@ -63,7 +63,7 @@ public partial class MainPageViewModel : ViewModelBase
   partial void OnInitialize()
   {
     // Zugriff auf Logger erfolgt über das Property, das durch die Attribute generiert wird
-    Logger?.LogDebug($"init");
+    Logger?.LogDebug("init");
 
     Templates = new List<Template>();
     m_SelectedTemplateIndex = -1;
@@ -217,13 +217,13 @@ public partial class MainPageViewModel : ViewModelBase
     {
       CurrentlyViewing = Path.GetFileName(CurrentFile)!;
 
-      if (XmlProcessor!.LoadResultXml(CurrentFile!, out var protocol, out var version, out var format, out var templateUnid))
+      if (XmlProcessor!.LoadResultXml(CurrentFile!, out var resultObject, out var resultMethod, out var cultureName, out var styleSheetReference))
       {
         // determine matching templates
-        var parameters = m_MappingHandler!.GetMatchingStylesheets(protocol, version, null);
+        var parameters = m_MappingHandler!.GetMatchingStylesheets(resultObject, resultMethod, null);
 
-        parameters.InsertTemplateReference(templateUnid); // if template is referenced within the search result
-        MergeResourceStrings(parameters, format);
+        parameters.InsertTemplateReference(styleSheetReference); // if template is referenced within the search result
+        MergeResourceStrings(parameters, cultureName);
         AssignStylesheets(parameters);
 
         CreatedHtml = XmlProcessor.TransformToHtmlString(parameters.Stylesheets[SelectedTemplateIndex], parameters.ParameterOverrides);
@@ -244,7 +244,7 @@ public partial class MainPageViewModel : ViewModelBase
 
   private void LoadFromFile()
   {
-    var tmpFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".html");
+    var tmpFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".html");
     File.WriteAllText(tmpFile, CreatedHtml);
     if (m_HtmlFile != null)
     {
