@@ -1,5 +1,6 @@
 using MvvmGen;
 using MvvmGen.ViewModels;
+using VelteVik.Infrastructure.Constants;
 using VelteVik.Infrastructure.Interfaces;
 using VelteVik.Infrastructure.Model;
 using VelteVik.Infrastructure.ReaderWriter;
@@ -20,7 +21,7 @@ namespace VelteVik.ViewModels.ViewModel
         {
             if (XslFile != null && UserVariables != null)
             {
-                string configDir = Path.Combine(XslFile.Directory, "config");
+                string configDir = Path.Combine(XslFile.Directory, FileNames.ConfigSubDirectory);
                 if (Directory.Exists(configDir))
                 {
                     XslConfigurationReader reader = new XslConfigurationReader();
