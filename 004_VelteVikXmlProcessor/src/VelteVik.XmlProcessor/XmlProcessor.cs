@@ -230,8 +230,7 @@ public class XmlProcessor : IXmlProcessor
 
     private void HandleBasePath(Template template, Dictionary<string, string> xslVariables)
     {
-        var basePath = new Uri(template.Directory).AbsoluteUri;
-        xslVariables["BasePath"] = basePath;
+        xslVariables["BasePath"] = new Uri(template.Directory).AbsoluteUri;
     }
 
     private void HandleLogoPath(Template template, Dictionary<string, string> xslVariables)
@@ -248,8 +247,7 @@ public class XmlProcessor : IXmlProcessor
             }
         }
 
-        var logoPath = new Uri(template.LogoPath).AbsoluteUri;
-        xslVariables["LogoPath"] = logoPath; //Name of directory that contains the logo image
+        xslVariables["LogoPath"] = new Uri(template.LogoPath).AbsoluteUri; //Name of directory that contains the logo image
     }
 
 
@@ -277,8 +275,7 @@ public class XmlProcessor : IXmlProcessor
         var node = navigator.SelectSingleNode(path);
         if (node != null)
         {
-            var dateTime = TryParseIsoDateTime(node.Value);
-            node.SetValue(dateTime);
+            node.SetValue(TryParseIsoDateTime(node.Value));
         }
     }
 
@@ -288,8 +285,7 @@ public class XmlProcessor : IXmlProcessor
         var node = navigator.SelectSingleNode(path);
         if (node != null)
         {
-            var date = TryParseIsoDate(node.Value);
-            node.SetValue(date);            
+            node.SetValue(TryParseIsoDate(node.Value));
         }
     }
 
