@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using VelteVik.Infrastructure.Constants;
 using VelteVik.Infrastructure.Interfaces;
 using VelteVik.Infrastructure.Model;
 
@@ -18,7 +19,7 @@ public class TemplateHandler : IMappingHandler
         }
 
         //Find the default template
-        m_DefaultTemplate = templateCollection.Items.FirstOrDefault(t => t.FileName == "generic.xsl");
+        m_DefaultTemplate = templateCollection.Items.FirstOrDefault(t => t.FileName == FileNames.DefaultXsl);
 
         Templates = templateCollection;
     }
@@ -29,8 +30,7 @@ public class TemplateHandler : IMappingHandler
                                                        string xslFile = null)
     {
         var templates = GetSelectedMappings(resultObject, resultMethod, xslFile: xslFile);
-        var result    = new ProcessingParameters(templates, new Dictionary<string, string>());
-        return result;
+        return new ProcessingParameters(templates, new Dictionary<string, string>());
     }
 
     public Template[] GetSelectedMappings(string resultObject, string resultMethod = null, string regulation = null,
