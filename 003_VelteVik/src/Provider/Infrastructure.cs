@@ -177,8 +177,8 @@ namespace VelteVik.Provider
 
         private void MergeCustomTemplates()
         {
-            var myPictures = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments);
-            var logoPath = Path.Combine(myPictures, "VelteVik\\");
+            var commonDocuments = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments);
+            var logoPath = Path.Combine(commonDocuments, "VelteVik\\");
             var customTemplateCollectionPath = Path.Combine(logoPath, "xsl-templates.json");
 
             if (!File.Exists(customTemplateCollectionPath))
