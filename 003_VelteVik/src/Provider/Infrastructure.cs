@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using VelteVik.Infrastructure.Constants;
 using VelteVik.Infrastructure.Enums;
 using VelteVik.Infrastructure.Interfaces;
 using VelteVik.Infrastructure.Model;
@@ -23,9 +24,9 @@ namespace VelteVik.Provider
         {
             var installDir = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);         
 
-            StylesheetFolder = installDir != null ? Path.Combine(installDir, "Stylesheets") : ".";
+            StylesheetFolder = installDir != null ? Path.Combine(installDir, FileNames.StylesheetsDirectory) : ".";
             var appDataDirectory = Windows.Storage.ApplicationData.Current.RoamingFolder;
-            UserMappingFile = Path.Combine(appDataDirectory.Path, "xsl-templates.json");
+            UserMappingFile = Path.Combine(appDataDirectory.Path, FileNames.TemplatesFile);
             Templates = new TemplateCollection();
 
             this.InitMyTemplates(resourceLoader);
@@ -66,7 +67,7 @@ namespace VelteVik.Provider
 
         private void InitMyTemplates(IResourceLoader resourceLoader)
         {
-            var installationTemplateCollectionPath = Path.Combine(this.StylesheetFolder, "xsl-templates.json");
+            var installationTemplateCollectionPath = Path.Combine(this.StylesheetFolder, FileNames.TemplatesFile);
             var systemReader = new JsonReader<TemplateCollection>();
             var installationTemplates = systemReader.Read(installationTemplateCollectionPath);
 
@@ -90,7 +91,7 @@ namespace VelteVik.Provider
             foreach (var existingTemplate in this.Templates.Items.ToArray())
             {
                 if (!string.IsNullOrEmpty(existingTemplate.Object) &&
-                    existingTemplate.FileName == "generic.xsl")
+                    existingTemplate.FileName == FileNames.DefaultXsl)
                 {
                     existingTemplate.Type = TemplateType.SystemDuplicate;
                 }
@@ -179,7 +180,7 @@ namespace VelteVik.Provider
         {
             var commonDocuments = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDocuments);
             var logoPath = Path.Combine(commonDocuments, "VelteVik\\");
-            var customTemplateCollectionPath = Path.Combine(logoPath, "xsl-templates.json");
+            var customTemplateCollectionPath = Path.Combine(logoPath, FileNames.TemplatesFile);
 
             if (!File.Exists(customTemplateCollectionPath))
             {
@@ -245,7 +246,7 @@ namespace VelteVik.Provider
 
         private System.Collections.Generic.Dictionary<string, string> GetDefaults(string xslFile, string directory)
         {
-            var configDir = Path.Combine(directory, "config");
+            var configDir = Path.Combine(directory, FileNames.ConfigSubDirectory);
 
             if (Directory.Exists(configDir))
             {
