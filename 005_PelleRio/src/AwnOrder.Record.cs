@@ -106,9 +106,9 @@ namespace CyneRa.PelleRio
             }
         }
 
-        // One record under two namings: WriteSafeAsync (PelleRio.Net4) writes the slots below in the
-        // order of the record. The fields of AwnOrder.Properties.cs take the slots in the order they
-        // are declared there; its extra fields take the slots that PelleRio.Net/AwnOrder.cs reads.
+        // One record under two namings: WriteSafeAsync (AwnOrder.WriteSafeAsync.cs) writes the slots below
+        // in the order of the record. The fields of AwnOrder.Properties.cs take the slots in the order they
+        // are declared there; its extra fields take the slots that AwnOrder.StateAndVehicle.cs reads.
         private byte[] _DescriptorClient => actualAmountData;
         private byte[] eventClient => amountUnitData;
         private byte[] _RoleClient => customerAddressData;
