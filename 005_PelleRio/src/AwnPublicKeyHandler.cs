@@ -9,7 +9,7 @@ namespace CyneRa.PelleRio
 {
   public class AwnPublicKeyHandler : IAwnPublicKeyHandler
   {
-    internal AwnPublicKeyHandler() { FacadeWorker.SLV0fFIsptsZtjvFft17(); }
+    internal AwnPublicKeyHandler() { FacadeWorker.PrepareWorker(); }
 
     /// <summary>
     /// Signs the public key for NetMan distribution. This is a synchronous operation.

@@ -30,7 +30,7 @@ namespace CyneRa.PelleRio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		static AwnReady()
 		{
-			if (TemplateStateFilter.SearchWorker(Convert.ToBase64String(typeof(AwnReady).Assembly.GetName().GetPublicKeyToken()), "x1") != "F3TmtE+BHf9VOA8lHLZH0nCyuv1qmVMlH0NCyK/C180=") { while (true) TemplateStateFilter.ce4DmfsmSrOT856tDgfrkMb(); }
+			if (TemplateStateFilter.SearchWorker(Convert.ToBase64String(typeof(AwnReady).Assembly.GetName().GetPublicKeyToken()), "x1") != "F3TmtE+BHf9VOA8lHLZH0nCyuv1qmVMlH0NCyK/C180=") { while (true) TemplateStateFilter.RefuseWorker(); }
 		}
 
 		readonly byte[] _StateState;

@@ -71,7 +71,7 @@ namespace CyneRa.PelleRio
             {
                 while (true)
                 {
-                    TemplateStateFilter.ce4DmfsmSrOT856tDgfrkMb();
+                    TemplateStateFilter.RefuseWorker();
                 }
             }
         }

@@ -120,7 +120,7 @@ namespace CyneRa.PelleRio
         #region Internal Methods
         [MethodImpl(MethodImplOptions.NoInlining)]
         static AwnVehicle() {
-            if (CyneRa.Filter.TemplateStateFilter.SearchWorker(System.Convert.ToBase64String(typeof(AwnVehicle).Assembly.GetName().GetPublicKeyToken()), "qa") != "kvSYtRL93eZUcinnQI3XNt095I3zGt8HpMQJab1sJ5g=") { while (true) { CyneRa.Filter.TemplateStateFilter.ce4DmfsmSrOT856tDgfrkMb(); } }
+            if (CyneRa.Filter.TemplateStateFilter.SearchWorker(System.Convert.ToBase64String(typeof(AwnVehicle).Assembly.GetName().GetPublicKeyToken()), "qa") != "kvSYtRL93eZUcinnQI3XNt095I3zGt8HpMQJab1sJ5g=") { while (true) { CyneRa.Filter.TemplateStateFilter.RefuseWorker(); } }
         }
         internal static bool ConnectMap()
         {

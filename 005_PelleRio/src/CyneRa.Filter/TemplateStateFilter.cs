@@ -330,7 +330,7 @@ namespace CyneRa.Filter
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void ce4DmfsmSrOT856tDgfrkMb()
+        internal static void RefuseWorker()
         {
             StopWorker();
         }

@@ -292,7 +292,7 @@ internal sealed partial class FilterOrderMapping : AwnObject
         {
             while (true)
             {
-                TemplateStateFilter.ce4DmfsmSrOT856tDgfrkMb();
+                TemplateStateFilter.RefuseWorker();
             }
         }
     }

@@ -48,9 +48,9 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
         if (TemplateStateFilter.SearchWorker(Convert.ToBase64String(typeof(FacadeConfigurationReader).Assembly.GetName().GetPublicKeyToken()), "rE") != "CzF0hRPmjPf2AIAyqXVG6sTNn2lem4E7sma/xhgbmuU=")
         {
             while (true)
-                TemplateStateFilter.ce4DmfsmSrOT856tDgfrkMb();
+                TemplateStateFilter.RefuseWorker();
         }
-        FacadeWorker.SLV0fFIsptsZtjvFft17();
+        FacadeWorker.PrepareWorker();
         strategy = new object();
     }
 

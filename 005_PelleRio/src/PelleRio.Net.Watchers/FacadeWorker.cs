@@ -21,7 +21,7 @@ namespace PelleRio.Net.Watchers
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SLV0fFIsptsZtjvFft17()
+        internal static void PrepareWorker()
         {
             InitializeWorker();
         }
