@@ -38,7 +38,7 @@ public static class AwnFactory
     [MethodImpl(MethodImplOptions.NoInlining)]
     public static IAwnDecrypt? CreateAwnDecrypt(string e, string[]? privateKey)
     {
-        if (e != Licensing.v)
+        if (e != AwnCryptoMode.Supported)
         {
             return null;
         }

@@ -18,7 +18,7 @@ public partial class AwnFile : AwnData, IAwnFile
         set
         {
             m_Mapping = value;
-            OnPropertyChanged(Licensing.z);
+            OnPropertyChanged(nameof(DeleteFileOnDispose));
         }
     }
 
@@ -32,7 +32,7 @@ public partial class AwnFile : AwnData, IAwnFile
             Data = value;
             m_Mapping = false;
 
-            OnPropertyChanged(Licensing.A);
+            OnPropertyChanged(nameof(FileName));
         }
     }
 
