@@ -33,12 +33,13 @@ public static class AwnFactory
     /// <summary>
     /// Creates a new <see cref="IAwnDecrypt"/> instance.
     /// </summary>
+    /// <param name="cryptoMode"> The crypto mode of the data, as <see cref="IAwnEncrypt.CryptoMode"/> reports it; null is returned for another. </param>
     /// <param name="privateKey"> The private key to use. </param>
     /// <returns> A new <see cref="IAwnDecrypt"/> instance. </returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static IAwnDecrypt? CreateAwnDecrypt(string e, string[]? privateKey)
+    public static IAwnDecrypt? CreateAwnDecrypt(string cryptoMode, string[]? privateKey)
     {
-        if (e != AwnCryptoMode.Supported)
+        if (cryptoMode != AwnCryptoMode.Supported)
         {
             return null;
         }
@@ -60,12 +61,12 @@ public static class AwnFactory
     /// <summary>
     /// Creates a new <see cref="IAwnEncryptedFile"/> instance.
     /// </summary>
-    /// <param name="e"> The file name to use. </param>
+    /// <param name="fileName"> The file name to use. </param>
     /// <returns> A new <see cref="IAwnEncryptedFile"/> instance. </returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static IAwnEncryptedFile CreateAwnEncryptedFile(string? e)
+    public static IAwnEncryptedFile CreateAwnEncryptedFile(string? fileName)
     {
-        return !string.IsNullOrEmpty(e) ? new AwnEncryptedFile(e) : new AwnEncryptedFile();
+        return !string.IsNullOrEmpty(fileName) ? new AwnEncryptedFile(fileName) : new AwnEncryptedFile();
     }
 
     /// <summary>
@@ -104,12 +105,12 @@ public static class AwnFactory
     /// <summary>
     /// Creates a new <see cref="IAwnFile"/> instance.
     /// </summary>
-    /// <param name="e"> The file name to use. </param>
+    /// <param name="fileName"> The file name to use. </param>
     /// <returns> A new <see cref="IAwnFile"/> instance. </returns>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static IAwnFile CreateAwnFile(string? e)
+    public static IAwnFile CreateAwnFile(string? fileName)
     {
-        return !string.IsNullOrEmpty(e) ? new AwnFile(e) : new AwnFile();
+        return !string.IsNullOrEmpty(fileName) ? new AwnFile(fileName) : new AwnFile();
     }
 
     /// <summary>
