@@ -133,13 +133,13 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 		return anObject as AwnSend ?? new AwnSend((IAwnSend)anObject);
 	}
 
-	void IAwnReceivingService.WriteState(IAwnSend e)
+	void IAwnReceivingService.OnReceived(IAwnSend send)
 	{
-		m_Received = e;
+		m_Received = send;
 		m_Algo = false;
 	}
 
-	void IAwnReceivingService.ConnectState()
+	void IAwnReceivingService.OnConnectionLost()
 	{
 		IsConnected = false;
 		IsLoggedIn = false;
@@ -149,13 +149,13 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 			page.Reset();
 	}
 
-	AwnReady IAwnReceivingService.DisableState() => new AwnReady(m_Task);
+	AwnReady IAwnReceivingService.CopyReady() => new AwnReady(m_Task);
 
-	void IAwnReceivingService.DefineState(IAwnMessage act)
+	void IAwnReceivingService.OnMessage(IAwnMessage act)
 	{
 		_Repository.WriteLine(act.ToString(), true);
 		if (act.Severity == AwnMessageSeverity.Fatal)
-			((IAwnReceivingService)this).ConnectState();
+			((IAwnReceivingService)this).OnConnectionLost();
 	}
 
 	/// <summary>

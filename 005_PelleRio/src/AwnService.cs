@@ -965,7 +965,7 @@ namespace CyneRa.PelleRio
         /// <summary>
         /// Returns a copy of the ready object
         /// </summary>
-        internal AwnReady DisableState()
+        internal AwnReady CopyReady()
         {
             return new AwnReady(readyObject);
         }
@@ -973,7 +973,7 @@ namespace CyneRa.PelleRio
         /// <summary>
         /// True if the service was activated only to announce itself
         /// </summary>
-        internal bool NewState()
+        internal bool IsAnnounceOnly()
         {
             lock (this)
             {
@@ -984,7 +984,7 @@ namespace CyneRa.PelleRio
         /// <summary>
         /// Signals that the connection to the network manager was lost
         /// </summary>
-        internal void ConnectState()
+        internal void OnConnectionLost()
         {
             TransitionAndNotify(AwnServiceState.ConnectionLost);
         }
@@ -992,12 +992,12 @@ namespace CyneRa.PelleRio
         /// <summary>
         /// Stores a received object and signals waiting data
         /// </summary>
-        /// <param name="e">
+        /// <param name="send">
         /// Received object
         /// </param>
-        internal void WriteState(IAwnSend e)
+        internal void OnReceived(IAwnSend send)
         {
-            received = e;
+            received = send;
             TransitionAndNotify(AwnServiceState.DataWaiting);
         }
 
@@ -1007,7 +1007,7 @@ namespace CyneRa.PelleRio
         /// <param name="act">
         /// Message object
         /// </param>
-        internal void DefineState(IAwnMessage act)
+        internal void OnMessage(IAwnMessage act)
         {
             message = act;
             if (act.Severity == AwnMessageSeverity.Fatal)
@@ -1026,13 +1026,13 @@ namespace CyneRa.PelleRio
             RaiseMessageWaiting(this);
         }
 
-        void IAwnReceivingService.WriteState(IAwnSend e) => WriteState(e);
+        void IAwnReceivingService.OnReceived(IAwnSend send) => OnReceived(send);
 
-        void IAwnReceivingService.ConnectState() => ConnectState();
+        void IAwnReceivingService.OnConnectionLost() => OnConnectionLost();
 
-        AwnReady IAwnReceivingService.DisableState() => DisableState();
+        AwnReady IAwnReceivingService.CopyReady() => CopyReady();
 
-        void IAwnReceivingService.DefineState(IAwnMessage act) => DefineState(act);
+        void IAwnReceivingService.OnMessage(IAwnMessage act) => OnMessage(act);
 
         [DllImport("user32.dll", EntryPoint = "MessageBoxW", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern int MessageBox(int hWnd, string text, string caption, uint type);
@@ -1102,7 +1102,7 @@ namespace CyneRa.PelleRio
                     Text = TemplateStateFilter.InstantiateWorker(562) + cmd.Version
                 };
 
-                DefineState(versionMessage);
+                OnMessage(versionMessage);
                 locator.FillIssuer();
             }
             else
@@ -1173,7 +1173,7 @@ namespace CyneRa.PelleRio
             switch (newState)
             {
                 case AwnServiceState.NotConnected:
-                    if (!loggedIn && !NewState())
+                    if (!loggedIn && !IsAnnounceOnly())
                     {
                         disconnectPending = true;
                     }
@@ -1283,13 +1283,13 @@ namespace CyneRa.PelleRio
                     state = AwnServiceState.Connected;
                     debug.WriteLine(TemplateStateFilter.InstantiateWorker(11622) + StateName(state));
 
-                    if ((loginPending || loggedIn) && !NewState())
+                    if ((loginPending || loggedIn) && !IsAnnounceOnly())
                     {
                         loginPending = false;
                         SwitchState(AwnServiceState.LoggedIn);
                     }
 
-                    if (NewState())
+                    if (IsAnnounceOnly())
                     {
                         SendAnnounce();
                     }
@@ -1964,7 +1964,7 @@ namespace CyneRa.PelleRio
             {
                 NetworkStream data = new NetworkStream(socket, FileAccess.ReadWrite, false);
 
-                outputHandler = !NewState()
+                outputHandler = !IsAnnounceOnly()
                     ? new IdentifierPageClass(this, data, debug)
                     : null;
 

@@ -10,15 +10,15 @@ namespace PelleRio.Net.Classes
     internal interface IAwnReceivingService : IAwnServiceProperties
     {
         /// <summary>Stores a received object and signals waiting data.</summary>
-        void WriteState(IAwnSend e);
+        void OnReceived(IAwnSend send);
 
         /// <summary>Signals that the connection to the network manager was lost.</summary>
-        void ConnectState();
+        void OnConnectionLost();
 
         /// <summary>A copy of the service's ready object.</summary>
-        AwnReady DisableState();
+        AwnReady CopyReady();
 
         /// <summary>Handles an incoming message.</summary>
-        void DefineState(IAwnMessage act);
+        void OnMessage(IAwnMessage act);
     }
 }

@@ -78,7 +78,7 @@ namespace PelleRio.Net.Classes
             {
                 debug.WriteLine("Passive Client: IOException: " + ex.Message);
             }
-            service.WriteState(send);
+            service.OnReceived(send);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -92,7 +92,7 @@ namespace PelleRio.Net.Classes
         {
             debug.WriteLine("EndOfStreamException: " + e.Message);
             NewClient(false);
-            service.ConnectState();
+            service.OnConnectionLost();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,7 +103,7 @@ namespace PelleRio.Net.Classes
             NewClient(false);
             if (wasRunning)
             {
-                service.ConnectState();
+                service.OnConnectionLost();
             }
         }
 
@@ -112,7 +112,7 @@ namespace PelleRio.Net.Classes
         {
             debug.WriteLine("Passive Client NotSupportedException: " + e.Message);
             NewClient(false);
-            service.ConnectState();
+            service.OnConnectionLost();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,7 +120,7 @@ namespace PelleRio.Net.Classes
         {
             debug.WriteLine("SocketException: " + e.Message);
             NewClient(false);
-            service.ConnectState();
+            service.OnConnectionLost();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -307,7 +307,7 @@ namespace PelleRio.Net.Classes
                 {
                     running = false;
                     debug.WriteLine("Passive Client LoadFromStream: Connection ended.");
-                    service.ConnectState();
+                    service.OnConnectionLost();
                 }
                 else
                 {
@@ -414,7 +414,7 @@ namespace PelleRio.Net.Classes
         {
             if (ready == null)
             {
-                ready = new AwnReady(service.DisableState())
+                ready = new AwnReady(service.CopyReady())
                 {
                     Repeat = AwnRepeat.Last,
                     RepeatSince = (DateTime)new AwnDateTime(AwnDateTimeType.NotUsed)
@@ -507,13 +507,13 @@ namespace PelleRio.Net.Classes
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Dispatch(IAwnSend send)
         {
-            service.WriteState(send);
+            service.OnReceived(send);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void DispatchMessage()
         {
-            service.DefineState(message);
+            service.OnMessage(message);
         }
     }
 }

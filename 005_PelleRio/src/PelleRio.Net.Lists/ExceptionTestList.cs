@@ -80,7 +80,7 @@ namespace PelleRio.Net.Lists
                 {
                     debug.WriteLine("Active Client Exception: " + ex.Message);
                     running = false;
-                    service.ConnectState();
+                    service.OnConnectionLost();
                 }
             }
             debug.WriteLine("Active Client Main Thread finalized");
