@@ -51,9 +51,9 @@ namespace CyneRa.PelleRio
         private AwnReady readyObject;
         private IAwnMessage message;
         private IAwnSend received;
-        private IdentifierPageClass outputHandler;
+        private IdentifierPageClass passiveClient;
         private ValStateFilter outputQueue;
-        private ExceptionTestList inputHandler;
+        private ExceptionTestList activeClient;
         private Socket socket;
         private AwnServiceState state;
         private bool useBroadcasts;
@@ -798,7 +798,7 @@ namespace CyneRa.PelleRio
         {
             if (onlyMessage)
             {
-                return outputQueue.AssetState();
+                return outputQueue.Count();
             }
 
             return received != null ? 1 : 0;
@@ -950,8 +950,8 @@ namespace CyneRa.PelleRio
                         locator.GetIssuer -= new QueueWorkerConsumer(OnManagerFound);
                     }
 
-                    outputQueue.SetupState();
-                    outputQueue.ReadState();
+                    outputQueue.Clear();
+                    outputQueue.Close();
                 }
 
                 disposed = true;
@@ -1436,20 +1436,20 @@ namespace CyneRa.PelleRio
         /// </summary>
         private void CloseHandlers()
         {
-            if (inputHandler != null && inputHandler.PublishState())
+            if (activeClient != null && activeClient.IsRunning())
             {
-                inputHandler.ValidateState(false);
+                activeClient.SetRunning(false);
             }
 
-            inputHandler = null;
+            activeClient = null;
             CloseSocket();
 
-            if (outputHandler != null && outputHandler.LogoutClient())
+            if (passiveClient != null && passiveClient.IsRunning())
             {
-                outputHandler.NewClient(false);
+                passiveClient.SetRunning(false);
             }
 
-            outputHandler = null;
+            passiveClient = null;
         }
 
         /// <summary>
@@ -1869,7 +1869,7 @@ namespace CyneRa.PelleRio
         /// </summary>
         private void Enqueue(IAwnObject act)
         {
-            outputQueue?.FindState(act);
+            outputQueue?.Enqueue(act);
         }
 
         /// <summary>
@@ -1964,11 +1964,11 @@ namespace CyneRa.PelleRio
             {
                 NetworkStream data = new NetworkStream(socket, FileAccess.ReadWrite, false);
 
-                outputHandler = !IsAnnounceOnly()
+                passiveClient = !IsAnnounceOnly()
                     ? new IdentifierPageClass(this, data, debug)
                     : null;
 
-                inputHandler = new ExceptionTestList(this, data, outputQueue, debug);
+                activeClient = new ExceptionTestList(this, data, outputQueue, debug);
             }
             catch (IOException ioExc)
             {

@@ -25,7 +25,7 @@ namespace CyneRa.Filter
         /// Number of objects waiting.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal int AssetState()
+        internal int Count()
         {
             lock (queue)
             {
@@ -37,7 +37,7 @@ namespace CyneRa.Filter
         /// Adds an object to the end of the queue.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void FindState(IAwnObject item)
+        internal void Enqueue(IAwnObject item)
         {
             lock (queue)
             {
@@ -56,7 +56,7 @@ namespace CyneRa.Filter
         /// Takes the next object, waiting for one at most the given time; null if none came or the queue is closed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal IAwnObject TakeState(int millisecondsTimeout)
+        internal IAwnObject Take(int millisecondsTimeout)
         {
             lock (queue)
             {
@@ -73,7 +73,7 @@ namespace CyneRa.Filter
         /// Drops the objects still waiting.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void SetupState()
+        internal void Clear()
         {
             lock (queue)
             {
@@ -85,7 +85,7 @@ namespace CyneRa.Filter
         /// Closes the queue: it takes no more objects, and a waiting sender returns.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void ReadState()
+        internal void Close()
         {
             lock (queue)
             {

@@ -34,13 +34,13 @@ namespace PelleRio.Net.Classes
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bool LogoutClient()
+        internal bool IsRunning()
         {
             return running;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void NewClient(bool value)
+        internal void SetRunning(bool value)
         {
             if (running == value)
             {
@@ -91,7 +91,7 @@ namespace PelleRio.Net.Classes
         void HandleEndOfStream(EndOfStreamException e)
         {
             debug.WriteLine("EndOfStreamException: " + e.Message);
-            NewClient(false);
+            SetRunning(false);
             service.OnConnectionLost();
         }
 
@@ -99,8 +99,8 @@ namespace PelleRio.Net.Classes
         void HandleIOException(IOException e)
         {
             debug.WriteLine("Passive Client Exception: " + e.Message + " >> " + (e.InnerException != null ? e.InnerException.Message : string.Empty));
-            bool wasRunning = LogoutClient();
-            NewClient(false);
+            bool wasRunning = IsRunning();
+            SetRunning(false);
             if (wasRunning)
             {
                 service.OnConnectionLost();
@@ -111,7 +111,7 @@ namespace PelleRio.Net.Classes
         void HandleNotSupported(NotSupportedException e)
         {
             debug.WriteLine("Passive Client NotSupportedException: " + e.Message);
-            NewClient(false);
+            SetRunning(false);
             service.OnConnectionLost();
         }
 
@@ -119,7 +119,7 @@ namespace PelleRio.Net.Classes
         void HandleSocketException(SocketException e)
         {
             debug.WriteLine("SocketException: " + e.Message);
-            NewClient(false);
+            SetRunning(false);
             service.OnConnectionLost();
         }
 
@@ -371,7 +371,7 @@ namespace PelleRio.Net.Classes
             debug.WriteLine("Passive Client Main Thread Started on " + thread?.Name);
             try
             {
-                while (LogoutClient())
+                while (IsRunning())
                 {
                     IAwnHeader header = ReadHeader();
                     if (header != null)
@@ -405,7 +405,7 @@ namespace PelleRio.Net.Classes
                     debug.WriteLine("ObjectDisposedException: " + ex.Message);
                 }
                 debug.WriteLine("Passive Client Main Thread finalized");
-                NewClient(false);
+                SetRunning(false);
             }
         }
 

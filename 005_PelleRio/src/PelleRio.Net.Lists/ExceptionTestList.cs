@@ -36,13 +36,13 @@ namespace PelleRio.Net.Lists
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal bool PublishState()
+        internal bool IsRunning()
         {
             return running;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal void ValidateState(bool value)
+        internal void SetRunning(bool value)
         {
             if (running == value)
             {
@@ -61,7 +61,7 @@ namespace PelleRio.Net.Lists
             debug.WriteLine("Active Client Main Thread Started on " + thread?.Name);
             while (running)
             {
-                IAwnObject item = queue.TakeState(100);
+                IAwnObject item = queue.Take(100);
                 if (item == null)
                 {
                     continue;
