@@ -51,9 +51,9 @@ namespace CyneRa.PelleRio
         private AwnReady readyObject;
         private IAwnMessage message;
         private IAwnSend received;
-        private IdentifierPageClass passiveClient;
-        private ValStateFilter outputQueue;
-        private ExceptionTestList activeClient;
+        private PassiveClient passiveClient;
+        private OutputQueue outputQueue;
+        private ActiveClient activeClient;
         private Socket socket;
         private AwnServiceState state;
         private bool useBroadcasts;
@@ -1632,7 +1632,7 @@ namespace CyneRa.PelleRio
             readyObject = new AwnReady();
             loginObject = new WriterWorkerConsumer();
             logoutObject = new WriterWorkerConsumer();
-            outputQueue = new ValStateFilter(debugOutput);
+            outputQueue = new OutputQueue(debugOutput);
             useBroadcasts = true;
             locator = FacadeConfigurationReader.StopIssuer(debugOutput);
             locator.GetIssuer += new QueueWorkerConsumer(OnManagerFound);
@@ -1965,10 +1965,10 @@ namespace CyneRa.PelleRio
                 NetworkStream data = new NetworkStream(socket, FileAccess.ReadWrite, false);
 
                 passiveClient = !IsAnnounceOnly()
-                    ? new IdentifierPageClass(this, data, debug)
+                    ? new PassiveClient(this, data, debug)
                     : null;
 
-                activeClient = new ExceptionTestList(this, data, outputQueue, debug);
+                activeClient = new ActiveClient(this, data, outputQueue, debug);
             }
             catch (IOException ioExc)
             {

@@ -4,7 +4,7 @@ using CyneRa.PelleRio.Interfaces;
 namespace PelleRio.Net.Classes
 {
     /// <summary>
-    /// A service as its passive client (<see cref="IdentifierPageClass"/>) sees it: where received
+    /// A service as its passive client (<see cref="PassiveClient"/>) sees it: where received
     /// objects and messages go.
     /// </summary>
     internal interface IAwnReceivingService : IAwnServiceProperties

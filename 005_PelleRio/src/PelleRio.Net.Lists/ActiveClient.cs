@@ -13,18 +13,18 @@ namespace PelleRio.Net.Lists
     /// Active client: sends the objects of the service's output queue to the network manager, in
     /// their own thread; the counterpart of the passive client that receives.
     /// </summary>
-    internal sealed class ExceptionTestList
+    internal sealed class ActiveClient
     {
         readonly AwnDebug debug;
         readonly Stream output;
-        readonly ValStateFilter queue;
+        readonly OutputQueue queue;
         readonly AwnService service;
 
         volatile bool running;
         Thread thread;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ExceptionTestList(AwnService service, NetworkStream data, ValStateFilter queue, AwnDebug debug)
+        internal ActiveClient(AwnService service, NetworkStream data, OutputQueue queue, AwnDebug debug)
         {
             this.service = service;
             this.queue = queue;

@@ -10,7 +10,11 @@ using CyneRa.PelleRio.Interfaces;
 
 namespace PelleRio.Net.Classes
 {
-    internal sealed class IdentifierPageClass
+    /// <summary>
+    /// Passive client: receives the objects and messages that the network manager sends a service, in
+    /// their own thread, and hands them to the service; the counterpart of the active client that sends.
+    /// </summary>
+    internal sealed class PassiveClient
     {
         readonly IAwnDebug debug;
         readonly Stream input;
@@ -23,7 +27,7 @@ namespace PelleRio.Net.Classes
         Thread thread;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal IdentifierPageClass(IAwnReceivingService service, NetworkStream data, IAwnDebug debug)
+        internal PassiveClient(IAwnReceivingService service, NetworkStream data, IAwnDebug debug)
         {
             this.service = service;
             this.debug = debug;

@@ -9,14 +9,14 @@ namespace CyneRa.Filter
     /// <summary>
     /// Output queue of a service: the objects waiting to be sent, in order.
     /// </summary>
-    internal sealed class ValStateFilter
+    internal sealed class OutputQueue
     {
         private readonly Queue<IAwnObject> queue = new Queue<IAwnObject>();
         private readonly AwnDebug debug;
         private bool closed;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ValStateFilter(AwnDebug debug)
+        internal OutputQueue(AwnDebug debug)
         {
             this.debug = debug;
         }
