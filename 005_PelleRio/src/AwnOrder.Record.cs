@@ -58,33 +58,33 @@ namespace CyneRa.PelleRio
             orderRealEndData = new byte[28];
             orderRealGroupData = new byte[20];
             orderRealStartData = new byte[28];
-            extraData01 = new byte[20];
-            extraData02 = new byte[200];
-            extraData03 = new byte[40];
-            extraData04 = new byte[40];
-            extraData05 = new byte[20];
-            extraData06 = new byte[36];
-            extraData07 = new byte[20];
-            extraData08 = new byte[60];
-            extraData09 = new byte[60];
+            orderRealWorkerFirstData = new byte[20];
+            orderTextData = new byte[200];
+            vehicleCustomerNumberData = new byte[40];
+            vehicleDBNumberData = new byte[40];
+            vehicleLicensePlateData = new byte[20];
+            vehicleIdentificationNumberData = new byte[36];
+            vehicleKbaNumberData = new byte[20];
+            vehicleManufacturerData = new byte[60];
+            vehicleModelData = new byte[60];
             generalUserIdData = new byte[40];
-            extraData10 = new byte[12];
-            extraData11 = new byte[28];
-            extraData12 = new byte[2];
-            extraData13 = new byte[12];
-            extraData14 = new byte[20];
-            extraData15 = new byte[20];
-            extraData16 = new byte[20];
-            extraData17 = new byte[12];
-            extraData18 = new byte[18];
-            extraData19 = new byte[60];
-            extraData20 = new byte[20];
-            extraData21 = new byte[160];
-            extraData22 = new byte[80];
-            extraData23 = new byte[40];
-            extraData24 = new byte[614];
-            extraState01 = new byte[2];
-            extraState02 = new byte[2];
+            vehicleMileageData = new byte[12];
+            vehicleLastVisitData = new byte[28];
+            permissionData = new byte[2];
+            vehicleCategoryData = new byte[12];
+            vehicleKbaNumber1FirstData = new byte[20];
+            vehicleTypeKeyData = new byte[20];
+            vehicleTecDocKeyData = new byte[20];
+            vehicleCountryIdData = new byte[12];
+            vehicleGovernmentIdData = new byte[18];
+            vehicleLocationData = new byte[60];
+            orderRealWorkerCodeData = new byte[20];
+            orderRealWorkerSecondData = new byte[160];
+            orderSecurityTokenData = new byte[80];
+            vehicleKbaNumber1SecondData = new byte[40];
+            reservedData = new byte[614];
+            orderStateData = new byte[2];
+            resultCodeData = new byte[2];
 
             foreach (byte[] segment in GetSegments())
             {
@@ -105,78 +105,6 @@ namespace CyneRa.PelleRio
                 LoadFromStream(stream, copySource.DataLength);
             }
         }
-
-        // One record under two namings: WriteSafeAsync (AwnOrder.WriteSafeAsync.cs) writes the slots below
-        // in the order of the record. The fields of AwnOrder.Properties.cs take the slots in the order they
-        // are declared there; its extra fields take the slots that AwnOrder.StateAndVehicle.cs reads.
-        private byte[] _DescriptorClient => actualAmountData;
-        private byte[] eventClient => amountUnitData;
-        private byte[] _RoleClient => customerAddressData;
-        private byte[] contextClient => customerCityData;
-        private byte[] m_ObserverClient => customerCompanyData;
-        private byte[] adapterClient => customerEmailData;
-        private byte[] importerClient => customerFaxData;
-        private byte[] m_DatabaseClient => customerFirstNameData;
-        private byte[] _TokenClient => customerLastNameData;
-        private byte[] m_ProducerClient => customerMobilePhoneData;
-        private byte[] mappingClient => customerNumberData;
-        private byte[] _PoolClient => customerSocialAccountData;
-        private byte[] processClient => customerSocialProviderData;
-        private byte[] _PolicyClient => customerStateData;
-        private byte[] threadClient => customerTelData;
-        private byte[] m_GetterClient => customerTelOfficeData;
-        private byte[] m_SystemClient => customerTitleData;
-        private byte[] _StructClient => extraData01;
-        private byte[] _SpecificationClient => extraData02;
-        private byte[] _DecoratorClient => extraState01;
-        private byte[] _ServerClient => extraData03;
-        private byte[] methodClient => extraData04;
-        private byte[] m_ClassClient => extraData05;
-        private byte[] m_ListenerClient => extraData06;
-        private byte[] _StatusClient => extraData07;
-        private byte[] reponseClient => extraData08;
-        private byte[] _TokenizerClient => extraData09;
-        private byte[] m_ConsumerClient => extraData10;
-        private byte[] m_ConfigClient => extraData11;
-        private byte[] managerClient => extraState02;
-        private byte[] resolverClient => extraData12;
-        private byte[] _InstanceClient => customerCommentData;
-        private byte[] _ReaderClient => customerVoIPAccountData;
-        private byte[] _AdvisorClient => customerVoIPProviderData;
-        private byte[] schemaClient => customerZipData;
-        private byte[] m_SerializerClient => customerConsentGrantedData;
-        private byte[] m_HelperClient => motorVehicleExpertData;
-        private byte[] m_BroadcasterClient => expertiseNumberData;
-        private byte[] m_ExporterClient => itemNumberFirstData;
-        private byte[] m_InterpreterClient => extraData13;
-        private byte[] _GlobalClient => extraData14;
-        private byte[] m_ClientState => extraData15;
-        private byte[] issuerState => extraData16;
-        private byte[] iteratorClient => extraData17;
-        private byte[] _ConnectionClient => itemNumberSecondData;
-        private byte[] m_ExceptionClient => nextInspectionData;
-        private byte[] _ServiceClient => nominalAmountData;
-        private byte[] proccesorClient => orderCommentData;
-        private byte[] _MessageClient => orderDIdData;
-        private byte[] procClient => extraData18;
-        private byte[] _CandidateClient => extraData19;
-        private byte[] _ListClient => orderPlannedDLocData;
-        private byte[] bridgeClient => extraData20;
-        private byte[] m_BaseClient => orderPlannedEndData;
-        private byte[] containerClient => extraData21;
-        private byte[] m_ParameterClient => orderPlannedGroupData;
-        private byte[] paramClient => orderPlannedStartData;
-        private byte[] testsClient => orderPlannedWorkerFirstData;
-        private byte[] m_MapClient => extraData22;
-        private byte[] m_RegClient => orderPlannedWorkerSecondData;
-        private byte[] attrClient => orderPlannedWorkerCodeData;
-        private byte[] m_MerchantClient => orderRealDLocData;
-        private byte[] fieldClient => orderRealEndData;
-        private byte[] m_PublisherClient => orderRealGroupData;
-        private byte[] tagClient => orderRealStartData;
-        private byte[] _AnnotationClient => generalUserIdData;
-        private byte[] m_CallbackClient => extraData23;
-        private byte[] _InfoClient => extraData24;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SaveToStream(Stream outputStream)
@@ -208,74 +136,74 @@ namespace CyneRa.PelleRio
         {
             return new byte[][]
             {
-                _DescriptorClient,
-                eventClient,
-                _RoleClient,
-                contextClient,
-                m_ObserverClient,
-                adapterClient,
-                importerClient,
-                m_DatabaseClient,
-                _TokenClient,
-                m_ProducerClient,
-                mappingClient,
-                _PoolClient,
-                processClient,
-                _PolicyClient,
-                threadClient,
-                m_GetterClient,
-                m_SystemClient,
-                _StructClient,
-                _SpecificationClient,
-                _DecoratorClient,
-                _ServerClient,
-                methodClient,
-                m_ClassClient,
-                m_ListenerClient,
-                _StatusClient,
-                reponseClient,
-                _TokenizerClient,
-                m_ConsumerClient,
-                m_ConfigClient,
-                managerClient,
-                resolverClient,
-                _InstanceClient,
-                _ReaderClient,
-                _AdvisorClient,
-                schemaClient,
-                m_SerializerClient,
-                m_HelperClient,
-                m_BroadcasterClient,
-                m_ExporterClient,
-                m_InterpreterClient,
-                _GlobalClient,
-                m_ClientState,
-                issuerState,
-                iteratorClient,
-                _ConnectionClient,
-                m_ExceptionClient,
-                _ServiceClient,
-                proccesorClient,
-                _MessageClient,
-                procClient,
-                _CandidateClient,
-                _ListClient,
-                bridgeClient,
-                m_BaseClient,
-                containerClient,
-                m_ParameterClient,
-                paramClient,
-                testsClient,
-                m_MapClient,
-                m_RegClient,
-                attrClient,
-                m_MerchantClient,
-                fieldClient,
-                m_PublisherClient,
-                tagClient,
-                _AnnotationClient,
-                m_CallbackClient,
-                _InfoClient,
+                actualAmountData,
+                amountUnitData,
+                customerAddressData,
+                customerCityData,
+                customerCompanyData,
+                customerEmailData,
+                customerFaxData,
+                customerFirstNameData,
+                customerLastNameData,
+                customerMobilePhoneData,
+                customerNumberData,
+                customerSocialAccountData,
+                customerSocialProviderData,
+                customerStateData,
+                customerTelData,
+                customerTelOfficeData,
+                customerTitleData,
+                orderRealWorkerFirstData,
+                orderTextData,
+                orderStateData,
+                vehicleCustomerNumberData,
+                vehicleDBNumberData,
+                vehicleLicensePlateData,
+                vehicleIdentificationNumberData,
+                vehicleKbaNumberData,
+                vehicleManufacturerData,
+                vehicleModelData,
+                vehicleMileageData,
+                vehicleLastVisitData,
+                resultCodeData,
+                permissionData,
+                customerCommentData,
+                customerVoIPAccountData,
+                customerVoIPProviderData,
+                customerZipData,
+                customerConsentGrantedData,
+                motorVehicleExpertData,
+                expertiseNumberData,
+                itemNumberFirstData,
+                vehicleCategoryData,
+                vehicleKbaNumber1FirstData,
+                vehicleTypeKeyData,
+                vehicleTecDocKeyData,
+                vehicleCountryIdData,
+                itemNumberSecondData,
+                nextInspectionData,
+                nominalAmountData,
+                orderCommentData,
+                orderDIdData,
+                vehicleGovernmentIdData,
+                vehicleLocationData,
+                orderPlannedDLocData,
+                orderRealWorkerCodeData,
+                orderPlannedEndData,
+                orderRealWorkerSecondData,
+                orderPlannedGroupData,
+                orderPlannedStartData,
+                orderPlannedWorkerFirstData,
+                orderSecurityTokenData,
+                orderPlannedWorkerSecondData,
+                orderPlannedWorkerCodeData,
+                orderRealDLocData,
+                orderRealEndData,
+                orderRealGroupData,
+                orderRealStartData,
+                generalUserIdData,
+                vehicleKbaNumber1SecondData,
+                reservedData,
             };
         }
 

@@ -14,13 +14,13 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(containerClient).Length >= Getter.DestroyClient(_StructClient).Length ? Getter.DestroyClient(containerClient) : Getter.DestroyClient(_StructClient);
+                return Getter.DestroyClient(orderRealWorkerSecondData).Length >= Getter.DestroyClient(orderRealWorkerFirstData).Length ? Getter.DestroyClient(orderRealWorkerSecondData) : Getter.DestroyClient(orderRealWorkerFirstData);
             }
 
             set
             {
-                Getter.CreateClient(value, _StructClient);
-                Getter.CreateClient(value, containerClient);
+                Getter.CreateClient(value, orderRealWorkerFirstData);
+                Getter.CreateClient(value, orderRealWorkerSecondData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6018));
             }
         }
@@ -29,12 +29,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(bridgeClient);
+                return Getter.DestroyClient(orderRealWorkerCodeData);
             }
 
             set
             {
-                Getter.CreateClient(value, bridgeClient);
+                Getter.CreateClient(value, orderRealWorkerCodeData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6052));
             }
         }
@@ -43,12 +43,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(m_MapClient);
+                return Getter.DestroyClient(orderSecurityTokenData);
             }
 
             set
             {
-                Getter.CreateClient(value, m_MapClient);
+                Getter.CreateClient(value, orderSecurityTokenData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6094));
             }
         }
@@ -59,7 +59,7 @@ namespace CyneRa.PelleRio
             {
                 long start = OrderRealStart.Ticks;
                 long end = OrderRealEnd.Ticks;
-                AwnOrderState state = (AwnOrderState) Getter.SetClient(_DecoratorClient);
+                AwnOrderState state = (AwnOrderState) Getter.SetClient(orderStateData);
 
                 switch (state)
                 {
@@ -135,7 +135,7 @@ namespace CyneRa.PelleRio
                         throw new AwnIllegalOrderStateException(TemplateStateFilter.InstantiateWorker(6520) + value.ToString());
                 }
 
-                Getter.RunClient((char) value, _DecoratorClient);
+                Getter.RunClient((char) value, orderStateData);
 
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6552));
             }
@@ -145,12 +145,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(_SpecificationClient);
+                return Getter.DestroyClient(orderTextData);
             }
 
             set
             {
-                Getter.CreateClient(value, _SpecificationClient);
+                Getter.CreateClient(value, orderTextData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6576));
             }
         }
@@ -159,12 +159,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.RemoveClient(resolverClient);
+                return Getter.RemoveClient(permissionData);
             }
 
             set
             {
-                Getter.PrepareClient(value, resolverClient);
+                Getter.PrepareClient(value, permissionData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6598));
             }
         }
@@ -173,12 +173,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return (AwnResult) Getter.CalculateClient(managerClient, TemplateStateFilter.InstantiateWorker(6622));
+                return (AwnResult) Getter.CalculateClient(resultCodeData, TemplateStateFilter.InstantiateWorker(6622));
             }
 
             set
             {
-                Getter.RunClient((char) value, managerClient);
+                Getter.RunClient((char) value, resultCodeData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6642));
             }
         }
@@ -187,12 +187,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(m_InterpreterClient);
+                return Getter.DestroyClient(vehicleCategoryData);
             }
 
             set
             {
-                Getter.CreateClient(value, m_InterpreterClient);
+                Getter.CreateClient(value, vehicleCategoryData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6666));
             }
         }
@@ -201,12 +201,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(iteratorClient);
+                return Getter.DestroyClient(vehicleCountryIdData);
             }
 
             set
             {
-                Getter.CreateClient(value, iteratorClient);
+                Getter.CreateClient(value, vehicleCountryIdData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6700));
             }
         }
@@ -215,12 +215,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(_ServerClient);
+                return Getter.DestroyClient(vehicleCustomerNumberData);
             }
 
             set
             {
-                Getter.CreateClient(value, _ServerClient);
+                Getter.CreateClient(value, vehicleCustomerNumberData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6736));
             }
         }
@@ -229,12 +229,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(methodClient);
+                return Getter.DestroyClient(vehicleDBNumberData);
             }
 
             set
             {
-                Getter.CreateClient(value, methodClient);
+                Getter.CreateClient(value, vehicleDBNumberData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6782));
             }
         }
@@ -243,12 +243,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(m_ListenerClient);
+                return Getter.DestroyClient(vehicleIdentificationNumberData);
             }
 
             set
             {
-                Getter.CreateClient(value, m_ListenerClient);
+                Getter.CreateClient(value, vehicleIdentificationNumberData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6816));
             }
         }
@@ -257,12 +257,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(_StatusClient);
+                return Getter.DestroyClient(vehicleKbaNumberData);
             }
 
             set
             {
-                Getter.CreateClient(value, _StatusClient);
+                Getter.CreateClient(value, vehicleKbaNumberData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6874));
             }
         }
@@ -271,14 +271,14 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(_GlobalClient).Length > Getter.DestroyClient(m_CallbackClient).Length ? Getter.DestroyClient(_GlobalClient) : Getter.DestroyClient(m_CallbackClient);
+                return Getter.DestroyClient(vehicleKbaNumber1FirstData).Length > Getter.DestroyClient(vehicleKbaNumber1SecondData).Length ? Getter.DestroyClient(vehicleKbaNumber1FirstData) : Getter.DestroyClient(vehicleKbaNumber1SecondData);
             }
 
             set
             {
-                Getter.CreateClient(value, _GlobalClient);
+                Getter.CreateClient(value, vehicleKbaNumber1FirstData);
 
-                Getter.CreateClient(value, m_CallbackClient);
+                Getter.CreateClient(value, vehicleKbaNumber1SecondData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6910));
             }
         }
@@ -287,12 +287,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return new AwnDateTime(m_ConfigClient);
+                return new AwnDateTime(vehicleLastVisitData);
             }
 
             set
             {
-                value.GetData().CopyTo(m_ConfigClient, 0);
+                value.GetData().CopyTo(vehicleLastVisitData, 0);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6948));
             }
         }
@@ -301,12 +301,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(m_ClassClient);
+                return Getter.DestroyClient(vehicleLicensePlateData);
             }
 
             set
             {
-                Getter.CreateClient(value, m_ClassClient);
+                Getter.CreateClient(value, vehicleLicensePlateData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(6984));
             }
         }
@@ -315,12 +315,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(_CandidateClient);
+                return Getter.DestroyClient(vehicleLocationData);
             }
 
             set
             {
-                Getter.CreateClient(value, _CandidateClient);
+                Getter.CreateClient(value, vehicleLocationData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7026));
             }
         }
@@ -329,12 +329,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(reponseClient);
+                return Getter.DestroyClient(vehicleManufacturerData);
             }
 
             set
             {
-                Getter.CreateClient(value, reponseClient);
+                Getter.CreateClient(value, vehicleManufacturerData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7060));
             }
         }
@@ -343,12 +343,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(m_ConsumerClient);
+                return Getter.DestroyClient(vehicleMileageData);
             }
 
             set
             {
-                Getter.CreateClient(value, m_ConsumerClient);
+                Getter.CreateClient(value, vehicleMileageData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7102));
             }
         }
@@ -357,12 +357,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(_TokenizerClient);
+                return Getter.DestroyClient(vehicleModelData);
             }
 
             set
             {
-                Getter.CreateClient(value, _TokenizerClient);
+                Getter.CreateClient(value, vehicleModelData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7134));
             }
         }
@@ -371,12 +371,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(procClient);
+                return Getter.DestroyClient(vehicleGovernmentIdData);
             }
 
             set
             {
-                Getter.CreateClient(value, procClient);
+                Getter.CreateClient(value, vehicleGovernmentIdData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7162));
             }
         }
@@ -385,12 +385,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(issuerState);
+                return Getter.DestroyClient(vehicleTecDocKeyData);
             }
 
             set
             {
-                Getter.CreateClient(value, issuerState);
+                Getter.CreateClient(value, vehicleTecDocKeyData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7204));
             }
         }
@@ -399,12 +399,12 @@ namespace CyneRa.PelleRio
         {
             get
             {
-                return Getter.DestroyClient(m_ClientState);
+                return Getter.DestroyClient(vehicleTypeKeyData);
             }
 
             set
             {
-                Getter.CreateClient(value, m_ClientState);
+                Getter.CreateClient(value, vehicleTypeKeyData);
                 OnPropertyChanged(TemplateStateFilter.InstantiateWorker(7240));
             }
         }
