@@ -35,11 +35,11 @@ public class AwnDecrypt : IAwnDecrypt
 		byte[] keys = DecryptKeys(encryptingIV);
 		SplitKeys(keys);
 		if(encryptedBytes.Length != 0 && VerifyHmac(encryptedBytes)){
-			byte[] iv = new byte[16];
-			int length = encryptedBytes.Length - 16 - 32;
+			byte[] iv = new byte[AwnCryptoConstants.IvSize];
+			int length = encryptedBytes.Length - AwnCryptoConstants.IvSize - AwnCryptoConstants.HMacSize;
 			byte[] cipherBytes = new byte[length];
-			Buffer.BlockCopy((Array)encryptedBytes, 0, (Array)iv, 0, 16);
-			Buffer.BlockCopy((Array)encryptedBytes, 16, (Array)cipherBytes, 0, length);
+			Buffer.BlockCopy(encryptedBytes, 0, iv, 0, AwnCryptoConstants.IvSize);
+			Buffer.BlockCopy(encryptedBytes, AwnCryptoConstants.IvSize, cipherBytes, 0, length);
 			result = DecryptAes(iv, cipherBytes);
 		}
 		ClearBytes(_aesKey);
@@ -67,7 +67,7 @@ public class AwnDecrypt : IAwnDecrypt
 			num++;
 		}
 		byte[] source = Convert.FromBase64String(text);
-		this._rsa.ImportRSAPrivateKey((ReadOnlySpan<byte>)source, out num);
+		this._rsa.ImportRSAPrivateKey(source, out num);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static bool BytesEqual(byte[] array1, byte[] array2)
@@ -86,8 +86,8 @@ public class AwnDecrypt : IAwnDecrypt
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void SplitKeys(byte[] bytes)
 	{
-		Buffer.BlockCopy((Array)bytes, 0, (Array)_aesKey, 0, _aesKey.Length);
-		Buffer.BlockCopy((Array)bytes, _aesKey.Length, (Array)_hmacKey, 0, _hmacKey.Length);
+		Buffer.BlockCopy(bytes, 0, _aesKey, 0, _aesKey.Length);
+		Buffer.BlockCopy(bytes, _aesKey.Length, _hmacKey, 0, _hmacKey.Length);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private string DecryptAes(byte[] iv, byte[] cipherBytes)
@@ -96,7 +96,7 @@ public class AwnDecrypt : IAwnDecrypt
 		using ICryptoTransform transform = aes.CreateDecryptor();
 		MemoryStream stream = new MemoryStream(cipherBytes);
 		try{
-			Stream stream2 = new CryptoStream((Stream)stream, transform, CryptoStreamMode.Read);
+			Stream stream2 = new CryptoStream(stream, transform, CryptoStreamMode.Read);
 			try{
 				StreamReader streamReader = new StreamReader(stream2);
 				try{
@@ -104,13 +104,13 @@ public class AwnDecrypt : IAwnDecrypt
 					streamReader.Close();
 					return result;
 				} finally{
-					((IDisposable)streamReader)?.Dispose();
+					streamReader?.Dispose();
 				}
 			} finally{
-				((IDisposable)stream2)?.Dispose();
+				stream2?.Dispose();
 			}
 		} finally{
-			((IDisposable)stream)?.Dispose();
+			stream?.Dispose();
 		}
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -122,9 +122,9 @@ public class AwnDecrypt : IAwnDecrypt
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private bool VerifyHmac(byte[] encryptedBytes)
 	{
-		int startIndex = encryptedBytes.Length - 32;
-		byte[] array = new byte[32];
-		Buffer.BlockCopy((Array)encryptedBytes, startIndex, (Array)array, 0, 32);
+		int startIndex = encryptedBytes.Length - AwnCryptoConstants.HMacSize;
+		byte[] array = new byte[AwnCryptoConstants.HMacSize];
+		Buffer.BlockCopy(encryptedBytes, startIndex, array, 0, AwnCryptoConstants.HMacSize);
 		using HMACSHA256 hMACSHA = new HMACSHA256(_hmacKey);
 		hMACSHA.Initialize();
 		hMACSHA.ComputeHash(encryptedBytes, 0, startIndex);

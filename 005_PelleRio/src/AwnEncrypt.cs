@@ -107,14 +107,14 @@ namespace CyneRa.PelleRio
         {
             byte[] cipherText = EncryptAes(rawData);
             int length = cipherText.Length + iv.Length;
-            byte[] result = new byte[length + 32];
-            Buffer.BlockCopy(iv, 0, result, 0, 16);
-            Buffer.BlockCopy(cipherText, 0, result, 16, cipherText.Length);
+            byte[] result = new byte[length + AwnCryptoConstants.HMacSize];
+            Buffer.BlockCopy(iv, 0, result, 0, AwnCryptoConstants.IvSize);
+            Buffer.BlockCopy(cipherText, 0, result, AwnCryptoConstants.IvSize, cipherText.Length);
 
             using HMACSHA256 hmac = new HMACSHA256(macKey);
             hmac.Initialize();
             hmac.ComputeHash(result, 0, length);
-            Buffer.BlockCopy(hmac.Hash, 0, result, length, 32);
+            Buffer.BlockCopy(hmac.Hash, 0, result, length, AwnCryptoConstants.HMacSize);
             return result;
         }
 
