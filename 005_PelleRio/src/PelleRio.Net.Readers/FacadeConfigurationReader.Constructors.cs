@@ -14,9 +14,9 @@ namespace PelleRio.Net.Readers;
 internal sealed partial class FacadeConfigurationReader
 {
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private FacadeConfigurationReader(AwnDebug _)
+    private FacadeConfigurationReader(AwnDebug debug)
     {
-        dispatcher = _;
+        dispatcher = debug;
         @params = new List<IPAddress>();
         _Customer = new byte[m_Visitor];
         @ref = Encoding.ASCII.GetBytes(definition);

@@ -168,11 +168,11 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     {
         lock (_Initializer)
         {
-            foreach (var _ in _Initializer)
+            foreach (var socket in _Initializer)
             {
-                if (_ == null)
+                if (socket == null)
                     continue;
-                _.Close();
+                socket.Close();
             }
             _Initializer.Clear();
         }
@@ -197,15 +197,15 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
         @params.Clear();
         try
         {
-            foreach (var _ in NetworkInterface.GetAllNetworkInterfaces())
+            foreach (var networkInterface in NetworkInterface.GetAllNetworkInterfaces())
             {
-                if (_.OperationalStatus == OperationalStatus.Down) continue;
-                foreach (var __ in _.GetIPProperties().UnicastAddresses)
+                if (networkInterface.OperationalStatus == OperationalStatus.Down) continue;
+                foreach (var unicastAddress in networkInterface.GetIPProperties().UnicastAddresses)
                 {
-                    if (__.Address.AddressFamily != AddressFamily.InterNetwork)
+                    if (unicastAddress.Address.AddressFamily != AddressFamily.InterNetwork)
                         continue;
-                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(82) + $"{__.Address}");
-                    @params.Add(__.Address);
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(82) + $"{unicastAddress.Address}");
+                    @params.Add(unicastAddress.Address);
                 }
             }
         }
@@ -227,18 +227,18 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     {
         lock (_Initializer)
         {
-            foreach (var _ in _Initializer)
+            foreach (var socket in _Initializer)
             {
-                if (_ == null)
+                if (socket == null)
                     continue;
                 try
                 {
-                    if (!_.Poll(1000 * 100, SelectMode.SelectRead))
+                    if (!socket.Poll(1000 * 100, SelectMode.SelectRead))
                         continue;
-                    var __ = _.ReceiveFrom(_Customer, ref utils);
-                    if (__ <= 0)
+                    var count = socket.ReceiveFrom(_Customer, ref utils);
+                    if (count <= 0)
                         continue;
-                    _Expression = Encoding.ASCII.GetString(_Customer, 0, __);
+                    _Expression = Encoding.ASCII.GetString(_Customer, 0, count);
                     dispatcher.WriteLine(utils + TemplateStateFilter.InstantiateWorker(236) + _Expression, true);
                     if (!_Expression.StartsWith(TemplateStateFilter.InstantiateWorker(1268) )|| !m_Code)
                         continue;
@@ -247,7 +247,7 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
                 }
                 catch (SocketException ex)
                 {
-                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1292) + $"{_.LocalEndPoint}" + TemplateStateFilter.InstantiateWorker(1366) + $"{ex.ErrorCode}" + TemplateStateFilter.InstantiateWorker(236) + ex.Message, true);
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1292) + $"{socket.LocalEndPoint}" + TemplateStateFilter.InstantiateWorker(1366) + $"{ex.ErrorCode}" + TemplateStateFilter.InstantiateWorker(236) + ex.Message, true);
                 }
                 catch (Exception ex)
                 {
@@ -274,9 +274,9 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
                         break;
                     Thread.Sleep(_Attribute);
                 }
-                catch (Exception _)
+                catch (Exception ex)
                 {
-                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1474) + _, true);
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1474) + ex, true);
                 }
             }
             TestIssuer();
@@ -309,14 +309,14 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
             return;
         }
 
-        foreach (var _ in @params)
+        foreach (var localAddress in @params)
         {
-            InitIssuer(_);
+            InitIssuer(localAddress);
         }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    private void InitIssuer(IPAddress _)
+    private void InitIssuer(IPAddress localAddress)
     {
         IPEndPoint ipEndPointtype2 = null, ipEndPointtype3 = null;
         Socket socket = null;
@@ -326,7 +326,7 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
             socket.EnableBroadcast = true;
             ipEndPointtype2 = new IPEndPoint(IPAddress.Broadcast, m_Writer);
 
-            if (_ == null)
+            if (localAddress == null)
             {
                 dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1842), true);
                 ipEndPointtype2 = new IPEndPoint(IPAddress.Loopback, m_Writer);
@@ -334,15 +334,15 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
             }
             else
             {
-                ipEndPointtype3 = new IPEndPoint(_, 0);
-                if (IPAddress.IsLoopback(_))
+                ipEndPointtype3 = new IPEndPoint(localAddress, 0);
+                if (IPAddress.IsLoopback(localAddress))
                 {
                     ipEndPointtype2 = new IPEndPoint(IPAddress.Loopback, m_Writer);
-                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1714) + _, true);
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1714) + localAddress, true);
                 }
                 else
                 {
-                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1776) + _, true);
+                    dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(1776) + localAddress, true);
                 }
             }
 
@@ -396,13 +396,13 @@ internal sealed partial class FacadeConfigurationReader : IDisposable
     private void CheckIssuer()
     {
         _Composer = false;
-        var _ = new Thread(SearchIssuer)
+        var thread = new Thread(SearchIssuer)
         {
             Name = TemplateStateFilter.InstantiateWorker(1960),
             IsBackground = true
         };
         dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(2000), true);
-        _.Start();
+        thread.Start();
         dispatcher.WriteLine(TemplateStateFilter.InstantiateWorker(2058), true);
     }
 
