@@ -147,7 +147,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
                 return;
 
             netStream = new NetworkStream(_Item, FileAccess.ReadWrite, false);
-            m_Dic = new PassiveClient(this, netStream, _Repository);
+            m_PassiveClient = new PassiveClient(this, netStream, _Repository);
             _Indexer = new BufferedStream(netStream);
         }
         catch (IOException e) { _Repository.WriteLine(e.Message); throw; }

@@ -39,7 +39,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
 	private Stream _Indexer;
 
-	private PassiveClient m_Dic;
+	private PassiveClient m_PassiveClient;
 
 	private Socket _Item;
 
