@@ -12,23 +12,23 @@ namespace CyneRa.PelleRio
     public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private async Task RemoveIssuer(IAwnObject value, CancellationToken cancellationToken)
+        private async Task SendObject(IAwnObject value, CancellationToken cancellationToken)
         {
             using var workerController = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            await PublishIssuer(value, workerController.Token).ConfigureAwait(false);
+            await WriteObject(value, workerController.Token).ConfigureAwait(false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private Task PrepareIssuer(IAwnSend send, CancellationToken cancellationToken)
+        private Task Announce(IAwnSend send, CancellationToken cancellationToken)
             => AnnounceAsync(cancellationToken);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private async Task SetIssuer(IAwnSend send, CancellationToken cancellationToken)
+        private async Task VerifyConnected(IAwnSend send, CancellationToken cancellationToken)
         {
             if (!IsConnected)
                 throw new AwnNotConnectedException();
 
-            await ValidateIssuer(cancellationToken).ConfigureAwait(false);
+            await VerifyLoggedIn(cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -55,11 +55,11 @@ namespace CyneRa.PelleRio
                     return false;
 
                 m_Factory = page.NetmanAddress;
-                AssetIssuer();
+                CheckNetmanVersion();
             }
 
             if (detected)
-                await QueryIssuer(cancellationToken).ConfigureAwait(false);
+                await ConnectToManager(cancellationToken).ConfigureAwait(false);
             return IsConnected;
         }
     }

@@ -9,7 +9,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 {
     async Task IAwnAsyncService.Connect(CancellationToken cancellationToken)
     {
-        CompareIssuer();
+        CheckProperties();
         _Repository.WriteLine("Connecting to server: " + Address);
 
         IPEndPoint serverAddress = new(IPAddress.Parse(Address), 23232);
@@ -19,7 +19,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         {
             await _Item.ConnectAsync(serverAddress, cancellationToken).ConfigureAwait(false);
             _Repository.WriteLine("Connection established");
-            RateIssuer();
+            OpenStreams();
             IsConnected = true;
         }
         catch (Exception ex)
@@ -66,7 +66,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         if (!IsLoggedIn)
             throw new AwnNotLoggedInException();
 
-        AwnSend send = WriteIssuer(referenceId, referenceData, queryTime, pos);
+        AwnSend send = CreateQuery(referenceId, referenceData, queryTime, pos);
         await SendAsync(send, true, cancellationToken).ConfigureAwait(false);
     }
 
@@ -77,7 +77,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         if (!IsLoggedIn)
             throw new AwnNotLoggedInException();
 
-        var send = WriteIssuer(anObject);
+        var send = ToSend(anObject);
         await SendAsync(send, cancellationToken: cancellationToken).ConfigureAwait(false);
     }
 }

@@ -106,7 +106,7 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 			return null;
 
 		if (sayReady)
-			FetchStream(false, AwnRepeat.Last, new AwnDateTime(DateTime.Now), CancellationToken.None).GetAwaiter().GetResult();
+			SendReady(false, AwnRepeat.Last, new AwnDateTime(DateTime.Now), CancellationToken.None).GetAwaiter().GetResult();
 		else
 			m_Algo = false;
 		return received;
@@ -124,11 +124,11 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 			Type = MessageTypes.Request,
 			Message = action
 		});
-		PublishIssuer(packet, CancellationToken.None).GetAwaiter().GetResult();
+		WriteObject(packet, CancellationToken.None).GetAwaiter().GetResult();
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private AwnSend WriteIssuer(IAwnObject anObject)
+	private AwnSend ToSend(IAwnObject anObject)
 	{
 		return anObject as AwnSend ?? new AwnSend((IAwnSend)anObject);
 	}
@@ -258,7 +258,7 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 
 		internal AwnQueryWorker(AwnAsyncService service, CancellationToken cancellationToken)
 		{
-			m_Work = service.FetchStream(true, service.Repeat, new AwnDateTime(service.RepeatSince), cancellationToken);
+			m_Work = service.SendReady(true, service.Repeat, new AwnDateTime(service.RepeatSince), cancellationToken);
 		}
 
 		public TaskAwaiter GetAwaiter() => m_Work.GetAwaiter();

@@ -52,7 +52,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force, CancellationToken cancellationToken)
     {
-        await FetchStream(force, repeat, since, cancellationToken).ConfigureAwait(false);
+        await SendReady(force, repeat, since, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -98,7 +98,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <summary>
     /// Check and assert if service is supported.
     /// </summary>
-    void AssetIssuer()
+    void CheckNetmanVersion()
     {
         if (page.NetmanVersion[0] < '5')
         {
@@ -113,7 +113,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <summary>
     /// Monitor potential and threaten error on client device.
     /// </summary>
-    void CompareIssuer()
+    void CheckProperties()
     {
         if (_Watcher.DId.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(674));
@@ -127,7 +127,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(766));
     }
 
-    private async Task QueryIssuer(CancellationToken cancellationToken)
+    private async Task ConnectToManager(CancellationToken cancellationToken)
     {
         await ((IAwnAsyncService)this).Connect(cancellationToken).ConfigureAwait(false);
     }
@@ -137,7 +137,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <summary>
     /// Open the streams over the connected socket.
     /// </summary>
-    void RateIssuer()
+    void OpenStreams()
     {
         NetworkStream? netStream = default;
 
@@ -157,7 +157,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// Publish this message to remote device after validated.
     /// </summary>
     /// <returns></returns>
-    async Task PublishIssuer(IAwnObject anObject, CancellationToken cancellationToken)
+    async Task WriteObject(IAwnObject anObject, CancellationToken cancellationToken)
     {
         await new AwnSendWorker(this, anObject, cancellationToken);
     }
@@ -166,7 +166,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// Validate URF connection.
     /// </summary>
     /// <returns></returns>
-    private async Task ValidateIssuer(CancellationToken cancellationToken)
+    private async Task VerifyLoggedIn(CancellationToken cancellationToken)
     {
         await new AwnVerifyWorker(this, cancellationToken);
     }
@@ -176,7 +176,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// </summary>
     /// <param name="cancellationToken"></param>
     /// <returns></returns>
-    async Task ResolveIssuer(CancellationToken cancellationToken)
+    async Task QueryManager(CancellationToken cancellationToken)
     {
         await new AwnQueryWorker(this, cancellationToken);
     }
@@ -188,7 +188,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// Cancel async-task.
     /// </param>
     /// <returns></returns>
-    private async Task ConnectIssuer(CancellationToken cancellationToken)
+    private async Task ConnectOrListen(CancellationToken cancellationToken)
     {
     }
 
@@ -196,7 +196,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
     #region send fundamental frames
 
-    AwnSend WriteIssuer(AwnReferenceId i, string targetAsShortcut, AwnDateTime at, int position)
+    AwnSend CreateQuery(AwnReferenceId i, string targetAsShortcut, AwnDateTime at, int position)
     {
         string dLocId;
 
@@ -259,7 +259,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         }
     }
 
-    async Task DefineIssuer(IAwnSend send, CancellationToken cancellationToken)
+    async Task SendData(IAwnSend send, CancellationToken cancellationToken)
     {
         await new AwnDefineWorker(this, send, cancellationToken);
     }

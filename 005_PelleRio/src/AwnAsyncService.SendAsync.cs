@@ -8,7 +8,7 @@ namespace CyneRa.PelleRio
 {
     public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
     {
-        private async Task FetchStream(bool force, AwnRepeat repeat, AwnDateTime since, CancellationToken cancellationToken)
+        private async Task SendReady(bool force, AwnRepeat repeat, AwnDateTime since, CancellationToken cancellationToken)
         {
             if(!IsConnected)
                 throw new AwnNotConnectedException();
@@ -20,7 +20,7 @@ namespace CyneRa.PelleRio
                 m_Task.Header.Time = new AwnDateTime(DateTime.Now);
                 m_Task.Repeat = repeat;
                 m_Task.RepeatSince = (DateTime)since;
-                await RemoveIssuer(m_Task, cancellationToken).ConfigureAwait(false);
+                await SendObject(m_Task, cancellationToken).ConfigureAwait(false);
                 m_Algo = true;
             }
         }
@@ -50,12 +50,12 @@ namespace CyneRa.PelleRio
                 s.Header = header;
             }
 
-            await RemoveIssuer(s, cancellationToken).ConfigureAwait(false);
+            await SendObject(s, cancellationToken).ConfigureAwait(false);
 
             if (((AwnSend)s).ResetClient() == AwnDataType.Direct)
                 return;
 
-            await DefineIssuer(s, cancellationToken).ConfigureAwait(false);
+            await SendData(s, cancellationToken).ConfigureAwait(false);
         }
 
         public async Task SendAsync(IAwnSend s, CancellationToken cancellationToken)

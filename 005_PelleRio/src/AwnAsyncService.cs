@@ -288,7 +288,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	internal AwnReady InstantiateIssuer()
+	internal AwnReady GetReadyObject()
 	{
 		return m_Task;
 	}
@@ -381,7 +381,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				Message = MessageValues.Announcement
 			};
 			awnAsyncService._Setter.PreparePacket(entity);
-			awnAsyncService.PublishIssuer(awnAsyncService._Setter, default).GetAwaiter().GetResult();
+			awnAsyncService.WriteObject(awnAsyncService._Setter, default).GetAwaiter().GetResult();
 		});
 	}
 
@@ -404,7 +404,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				Message = MessageValues.Announcement
 			};
 			awnAsyncService._Setter.PreparePacket(entity);
-			awnAsyncService.PublishIssuer(awnAsyncService._Setter, cancellationToken).GetAwaiter().GetResult();
+			awnAsyncService.WriteObject(awnAsyncService._Setter, cancellationToken).GetAwaiter().GetResult();
 		});
 	}
 
