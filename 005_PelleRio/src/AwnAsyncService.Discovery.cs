@@ -40,21 +40,21 @@ namespace CyneRa.PelleRio
             if (cancellationToken.IsCancellationRequested)
                 return false;
 
-            m_Collection = CyneRa.Objects.Prototype.RestartClient(typeof(AwnService), this);
+            m_LicenseInfo = CyneRa.Objects.Prototype.RestartClient(typeof(AwnService), this);
 
             bool detected = true;
             if (UseBroadcasts)
             {
-                if (!page.NetmanFound)
+                if (!m_Broadcast.NetmanFound)
                 {
-                    page.Reset();
-                    detected = await page.DetectNetmanAsync(cancellationToken).ConfigureAwait(false);
+                    m_Broadcast.Reset();
+                    detected = await m_Broadcast.DetectNetmanAsync(cancellationToken).ConfigureAwait(false);
                 }
 
-                if (!page.NetmanFound)
+                if (!m_Broadcast.NetmanFound)
                     return false;
 
-                m_Factory = page.NetmanAddress;
+                m_ManagerAddress = m_Broadcast.NetmanAddress;
                 CheckNetmanVersion();
             }
 

@@ -10,23 +10,23 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     async Task IAwnAsyncService.Connect(CancellationToken cancellationToken)
     {
         CheckProperties();
-        _Repository.WriteLine("Connecting to server: " + Address);
+        m_Debug.WriteLine("Connecting to server: " + Address);
 
         IPEndPoint serverAddress = new(IPAddress.Parse(Address), 23232);
-        _Item = new(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        m_Socket = new(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
         try
         {
-            await _Item.ConnectAsync(serverAddress, cancellationToken).ConfigureAwait(false);
-            _Repository.WriteLine("Connection established");
+            await m_Socket.ConnectAsync(serverAddress, cancellationToken).ConfigureAwait(false);
+            m_Debug.WriteLine("Connection established");
             OpenStreams();
             IsConnected = true;
         }
         catch (Exception ex)
         {
-            _Repository.WriteLine(ex.ToString());
+            m_Debug.WriteLine(ex.ToString());
             if (UseBroadcasts)
-                page.Reset();
+                m_Broadcast.Reset();
         }
     }
 
@@ -46,8 +46,8 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         }
         finally
         {
-            _Item?.Close();
-            _Item = null;
+            m_Socket?.Close();
+            m_Socket = null;
             IsConnected = false;
             IsLoggedIn = false;
         }

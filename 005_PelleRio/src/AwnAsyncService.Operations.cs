@@ -28,14 +28,14 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public AwnAsyncService()
 	{
-		_Mock = _Mock + 1;
-		_Repository = new AwnDebug(false, _Mock, this);
-		_Watcher = new AwnHeader();
-		m_Task = new AwnReady();
-		_Setter = new WriterWorkerConsumer();
-		_Order = new WriterWorkerConsumer();
-		page = AwnAsyncBroadcast.GetInstance(_Repository);
-		m_Factory = IPAddress.None;
+		s_InstanceCounter = s_InstanceCounter + 1;
+		m_Debug = new AwnDebug(false, s_InstanceCounter, this);
+		m_ServiceHeader = new AwnHeader();
+		m_ReadyObject = new AwnReady();
+		m_LoginObject = new WriterWorkerConsumer();
+		m_LogoutObject = new WriterWorkerConsumer();
+		m_Broadcast = AwnAsyncBroadcast.GetInstance(m_Debug);
+		m_ManagerAddress = IPAddress.None;
 		UseBroadcasts = true;
 	}
 
@@ -74,15 +74,15 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 		if (!IsConnected)
 			throw new AwnNotConnectedException();
 
-		SendPacket(_Setter, MessageValues.Login);
+		SendPacket(m_LoginObject, MessageValues.Login);
 		using (var copy = new MemoryStream())
 		{
-			_Setter.SaveToStream(copy, true);
+			m_LoginObject.SaveToStream(copy, true);
 			copy.Position = 0;
-			_Order.LoadFromStream(copy, true);
+			m_LogoutObject.LoadFromStream(copy, true);
 		}
 		IsLoggedIn = true;
-		m_Algo = false;
+		m_ReadySent = false;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -91,7 +91,7 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 		if (!IsLoggedIn)
 			return;
 
-		SendPacket(_Order, MessageValues.Logoff);
+		SendPacket(m_LogoutObject, MessageValues.Logoff);
 		IsLoggedIn = false;
 	}
 
@@ -108,7 +108,7 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 		if (sayReady)
 			SendReady(false, AwnRepeat.Last, new AwnDateTime(DateTime.Now), CancellationToken.None).GetAwaiter().GetResult();
 		else
-			m_Algo = false;
+			m_ReadySent = false;
 		return received;
 	}
 
@@ -120,7 +120,7 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 			Debug = Debug,
 			DId = packet.Header.DId,
 			DLoc = packet.Header.DLoc,
-			Ready = m_Task,
+			Ready = m_ReadyObject,
 			Type = MessageTypes.Request,
 			Message = action
 		});
@@ -136,24 +136,24 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 	void IAwnReceivingService.OnReceived(IAwnSend send)
 	{
 		m_Received = send;
-		m_Algo = false;
+		m_ReadySent = false;
 	}
 
 	void IAwnReceivingService.OnConnectionLost()
 	{
 		IsConnected = false;
 		IsLoggedIn = false;
-		_Item?.Close();
-		_Item = null;
+		m_Socket?.Close();
+		m_Socket = null;
 		if (UseBroadcasts)
-			page.Reset();
+			m_Broadcast.Reset();
 	}
 
-	AwnReady IAwnReceivingService.CopyReady() => new AwnReady(m_Task);
+	AwnReady IAwnReceivingService.CopyReady() => new AwnReady(m_ReadyObject);
 
 	void IAwnReceivingService.OnMessage(IAwnMessage act)
 	{
-		_Repository.WriteLine(act.ToString(), true);
+		m_Debug.WriteLine(act.ToString(), true);
 		if (act.Severity == AwnMessageSeverity.Fatal)
 			((IAwnReceivingService)this).OnConnectionLost();
 	}
@@ -169,13 +169,13 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 		{
 			m_Work = Task.Run(() =>
 			{
-				Stream output = service._Indexer ?? throw new AwnNotConnectedException();
+				Stream output = service.m_OutputStream ?? throw new AwnNotConnectedException();
 				lock (output)
 				{
 					item.SaveToStream(output, true);
 					output.Flush();
 				}
-				service._Repository.WriteLine("Sent: " + item);
+				service.m_Debug.WriteLine("Sent: " + item);
 			}, cancellationToken);
 		}
 
@@ -221,10 +221,10 @@ public sealed partial class AwnAsyncService : IAwnReceivingService
 					var mapping = new FilterOrderMapping { Header = { DId = service.DId, DLoc = service.DLoc } };
 					if (!await mapping.ExcludeIssuer(data, cancellationToken).ConfigureAwait(false))
 					{
-						service._Repository.WriteLine(InstantiateWorker(12662) + mapping);
+						service.m_Debug.WriteLine(InstantiateWorker(12662) + mapping);
 						continue;
 					}
-					service._Repository.WriteLine(InstantiateWorker(9878) + mapping);
+					service.m_Debug.WriteLine(InstantiateWorker(9878) + mapping);
 					await new AwnSendWorker(service, mapping, cancellationToken);
 				}
 			}

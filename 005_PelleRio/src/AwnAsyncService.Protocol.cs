@@ -100,12 +100,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// </summary>
     void CheckNetmanVersion()
     {
-        if (page.NetmanVersion[0] < '5')
+        if (m_Broadcast.NetmanVersion[0] < '5')
         {
             AwnMessage message = new AwnMessage();
             message.Severity = AwnMessageSeverity.Fatal;
             message.Number = 0x07;
-            message.Text = TemplateStateFilter.InstantiateWorker(562) + page.NetmanVersion;
+            message.Text = TemplateStateFilter.InstantiateWorker(562) + m_Broadcast.NetmanVersion;
             throw new AwnMessageException(message);
         }
     }
@@ -115,15 +115,15 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// </summary>
     void CheckProperties()
     {
-        if (_Watcher.DId.Length == 0)
+        if (m_ServiceHeader.DId.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(674));
-        if (_Watcher.DLoc.Length == 0)
+        if (m_ServiceHeader.DLoc.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(684));
-        if (_Setter.RateMapper().Length == 0)
+        if (m_LoginObject.RateMapper().Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(696));
-        if (_Setter.DIQuality == AwnDIQuality.NoSave && _Setter.DOQuality == AwnDOQuality.NoCreate)
+        if (m_LoginObject.DIQuality == AwnDIQuality.NoSave && m_LoginObject.DOQuality == AwnDOQuality.NoCreate)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(724));
-        if (_Setter.License.Length == 0)
+        if (m_LoginObject.License.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(766));
     }
 
@@ -143,14 +143,14 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
         try
         {
-            if (_Item == null)
+            if (m_Socket == null)
                 return;
 
-            netStream = new NetworkStream(_Item, FileAccess.ReadWrite, false);
-            m_PassiveClient = new PassiveClient(this, netStream, _Repository);
-            _Indexer = new BufferedStream(netStream);
+            netStream = new NetworkStream(m_Socket, FileAccess.ReadWrite, false);
+            m_PassiveClient = new PassiveClient(this, netStream, m_Debug);
+            m_OutputStream = new BufferedStream(netStream);
         }
-        catch (IOException e) { _Repository.WriteLine(e.Message); throw; }
+        catch (IOException e) { m_Debug.WriteLine(e.Message); throw; }
     }
 
     /// <summary>
@@ -206,7 +206,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         AwnReference r;
 
         netMessage = new AwnSend();
-        requestHeader = new AwnHeader(_Watcher);
+        requestHeader = new AwnHeader(m_ServiceHeader);
         r = new AwnReference();
 
         switch (i)

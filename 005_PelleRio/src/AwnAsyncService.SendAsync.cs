@@ -15,13 +15,13 @@ namespace CyneRa.PelleRio
             if (!IsLoggedIn)
                 throw new AwnNotLoggedInException();
 
-            if (!m_Algo || force)
+            if (!m_ReadySent || force)
             {
-                m_Task.Header.Time = new AwnDateTime(DateTime.Now);
-                m_Task.Repeat = repeat;
-                m_Task.RepeatSince = (DateTime)since;
-                await SendObject(m_Task, cancellationToken).ConfigureAwait(false);
-                m_Algo = true;
+                m_ReadyObject.Header.Time = new AwnDateTime(DateTime.Now);
+                m_ReadyObject.Repeat = repeat;
+                m_ReadyObject.RepeatSince = (DateTime)since;
+                await SendObject(m_ReadyObject, cancellationToken).ConfigureAwait(false);
+                m_ReadySent = true;
             }
         }
 

@@ -17,41 +17,41 @@ namespace CyneRa.PelleRio;
 
 public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
 {
-	private static int _Mock;
+	private static int s_InstanceCounter;
 
-	private readonly IAwnAsyncBroadcast page;
+	private readonly IAwnAsyncBroadcast m_Broadcast;
 
-	private readonly IAwnDebug _Repository;
+	private readonly IAwnDebug m_Debug;
 
-	private readonly AwnHeader _Watcher;
+	private readonly AwnHeader m_ServiceHeader;
 
-	private readonly WriterWorkerConsumer _Setter;
+	private readonly WriterWorkerConsumer m_LoginObject;
 
-	private readonly WriterWorkerConsumer _Order;
+	private readonly WriterWorkerConsumer m_LogoutObject;
 
-	private readonly AwnReady m_Task;
+	private readonly AwnReady m_ReadyObject;
 
-	private IPAddress m_Factory;
+	private IPAddress m_ManagerAddress;
 
-	private ClientMapperObject m_Collection;
+	private ClientMapperObject m_LicenseInfo;
 
-	private bool m_Algo;
+	private bool m_ReadySent;
 
-	private Stream _Indexer;
+	private Stream m_OutputStream;
 
 	private PassiveClient m_PassiveClient;
 
-	private Socket _Item;
+	private Socket m_Socket;
 
-	private bool m_Rules;
+	private bool m_Connected;
 
-	private bool proxy;
+	private bool m_LoggedIn;
 
-	private string _Printer;
+	private string m_TempDir;
 
-	private bool _Model;
+	private bool m_UseBroadcasts;
 
-	private bool m_Request;
+	private bool m_UseMemory;
 
 	public string About
 	{
@@ -59,15 +59,15 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		get
 		{
 			string text;
-			if (m_Collection != null)
+			if (m_LicenseInfo != null)
 			{
-				if (m_Collection.RevertIssuer())
+				if (m_LicenseInfo.RevertIssuer())
 				{
-					text = InstantiateWorker(380) + m_Collection.Customer;
+					text = InstantiateWorker(380) + m_LicenseInfo.Customer;
 				}
-				else if (m_Collection.SelectIssuer() > 0)
+				else if (m_LicenseInfo.SelectIssuer() > 0)
 				{
-					text = InstantiateWorker(286) + m_Collection.SelectIssuer().ToString(CultureInfo.InvariantCulture) + InstantiateWorker(324);
+					text = InstantiateWorker(286) + m_LicenseInfo.SelectIssuer().ToString(CultureInfo.InvariantCulture) + InstantiateWorker(324);
 				}
 				else
 				{
@@ -88,7 +88,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return m_Factory.ToString();
+			return m_ManagerAddress.ToString();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
@@ -99,27 +99,27 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				{
 					try
 					{
-						_Repository.WriteLine(InstantiateWorker(520) + value);
+						m_Debug.WriteLine(InstantiateWorker(520) + value);
 						try
 						{
-							m_Factory = IPAddress.Parse(value);
+							m_ManagerAddress = IPAddress.Parse(value);
 						}
 						catch (Exception)
 						{
 							IPHostEntry hostEntry = Dns.GetHostEntry(value);
-							m_Factory = hostEntry.AddressList[0];
+							m_ManagerAddress = hostEntry.AddressList[0];
 						}
 					}
 					catch (Exception ex)
 					{
-						_Repository.WriteLine(ex.Message);
-						m_Factory = IPAddress.None;
+						m_Debug.WriteLine(ex.Message);
+						m_ManagerAddress = IPAddress.None;
 						UseBroadcasts = true;
 					}
 				}
 				else
 				{
-					m_Factory = IPAddress.None;
+					m_ManagerAddress = IPAddress.None;
 				}
 			}
 		}
@@ -130,12 +130,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Repository.Enabled;
+			return m_Debug.Enabled;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Repository.Enabled = value;
+			m_Debug.Enabled = value;
 		}
 	}
 
@@ -144,13 +144,13 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Watcher.DId;
+			return m_ServiceHeader.DId;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Watcher.DId = value;
-			_Setter.Header.DId = value;
+			m_ServiceHeader.DId = value;
+			m_LoginObject.Header.DId = value;
 		}
 	}
 
@@ -159,12 +159,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.DIQuality;
+			return m_LoginObject.DIQuality;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Setter.DIQuality = value;
+			m_LoginObject.DIQuality = value;
 		}
 	}
 
@@ -175,13 +175,13 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Watcher.DLoc;
+			return m_ServiceHeader.DLoc;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Watcher.DLoc = value;
-			_Setter.Header.DLoc = value;
+			m_ServiceHeader.DLoc = value;
+			m_LoginObject.Header.DLoc = value;
 		}
 	}
 
@@ -190,12 +190,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.DOQuality;
+			return m_LoginObject.DOQuality;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Setter.DOQuality = value;
+			m_LoginObject.DOQuality = value;
 		}
 	}
 
@@ -204,7 +204,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return new AwnHeader(_Watcher);
+			return new AwnHeader(m_ServiceHeader);
 		}
 	}
 
@@ -213,12 +213,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.RateMapper();
+			return m_LoginObject.RateMapper();
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Setter.PublishMapper(value);
+			m_LoginObject.PublishMapper(value);
 		}
 	}
 
@@ -227,12 +227,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return m_Rules;
+			return m_Connected;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private set
 		{
-			m_Rules = value;
+			m_Connected = value;
 		}
 	}
 
@@ -241,12 +241,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return proxy;
+			return m_LoggedIn;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private set
 		{
-			proxy = value;
+			m_LoggedIn = value;
 		}
 	}
 
@@ -255,34 +255,34 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.License;
+			return m_LoginObject.License;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Setter.License = value;
+			m_LoginObject.License = value;
 		}
 	}
 
-	public string NetmanVersion => page.NetmanVersion;
+	public string NetmanVersion => m_Broadcast.NetmanVersion;
 
 	public int Priority
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.Priority;
+			return m_LoginObject.Priority;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
 			if (value >= 0 && value <= 9)
 			{
-				_Setter.Priority = value;
+				m_LoginObject.Priority = value;
 			}
 			else
 			{
-				_Setter.Priority = 9;
+				m_LoginObject.Priority = 9;
 			}
 		}
 	}
@@ -290,7 +290,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	internal AwnReady GetReadyObject()
 	{
-		return m_Task;
+		return m_ReadyObject;
 	}
 
 	public AwnRepeat Repeat
@@ -298,12 +298,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.Repeat;
+			return m_LoginObject.Repeat;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Setter.Repeat = value;
+			m_LoginObject.Repeat = value;
 		}
 	}
 
@@ -312,12 +312,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Setter.RepeatSince;
+			return m_LoginObject.RepeatSince;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Setter.RepeatSince = value;
+			m_LoginObject.RepeatSince = value;
 		}
 	}
 
@@ -326,12 +326,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Printer;
+			return m_TempDir;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Printer = value;
+			m_TempDir = value;
 		}
 	}
 
@@ -340,12 +340,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return _Model;
+			return m_UseBroadcasts;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			_Model = value;
+			m_UseBroadcasts = value;
 		}
 	}
 
@@ -354,12 +354,12 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get
 		{
-			return m_Request;
+			return m_UseMemory;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			m_Request = value;
+			m_UseMemory = value;
 		}
 	}
 
@@ -374,14 +374,14 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				Debug = awnAsyncService.Debug,
 				DLoc = awnAsyncService.DLoc,
 				DId = awnAsyncService.DId,
-				ID = awnAsyncService.page.Bin,
-				TID = new AwnTransactionId(((int)awnAsyncService.m_Collection.SelectIssuer()).ToString("X")),
-				Ready = awnAsyncService.m_Task,
+				ID = awnAsyncService.m_Broadcast.Bin,
+				TID = new AwnTransactionId(((int)awnAsyncService.m_LicenseInfo.SelectIssuer()).ToString("X")),
+				Ready = awnAsyncService.m_ReadyObject,
 				Type = MessageTypes.Request,
 				Message = MessageValues.Announcement
 			};
-			awnAsyncService._Setter.PreparePacket(entity);
-			awnAsyncService.WriteObject(awnAsyncService._Setter, default).GetAwaiter().GetResult();
+			awnAsyncService.m_LoginObject.PreparePacket(entity);
+			awnAsyncService.WriteObject(awnAsyncService.m_LoginObject, default).GetAwaiter().GetResult();
 		});
 	}
 
@@ -397,14 +397,14 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				Debug = awnAsyncService.Debug,
 				DLoc = awnAsyncService.DLoc,
 				DId = awnAsyncService.DId,
-				ID = awnAsyncService.page.Bin,
-				TID = new AwnTransactionId(((int)awnAsyncService.m_Collection.SelectIssuer()).ToString("X")),
-				Ready = awnAsyncService.m_Task,
+				ID = awnAsyncService.m_Broadcast.Bin,
+				TID = new AwnTransactionId(((int)awnAsyncService.m_LicenseInfo.SelectIssuer()).ToString("X")),
+				Ready = awnAsyncService.m_ReadyObject,
 				Type = MessageTypes.Request,
 				Message = MessageValues.Announcement
 			};
-			awnAsyncService._Setter.PreparePacket(entity);
-			awnAsyncService.WriteObject(awnAsyncService._Setter, cancellationToken).GetAwaiter().GetResult();
+			awnAsyncService.m_LoginObject.PreparePacket(entity);
+			awnAsyncService.WriteObject(awnAsyncService.m_LoginObject, cancellationToken).GetAwaiter().GetResult();
 		});
 	}
 
