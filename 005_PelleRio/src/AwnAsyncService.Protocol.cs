@@ -61,16 +61,16 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
     /// to AwnCompiler class to create one.
     /// </summary>
-    /// <param name="e">
+    /// <param name="send">
     /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
     /// overridden Id. Otherwise, it would be a quite sample one.
     /// </param>
     /// <param name="targetDLoc"></param>
     /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, string targetDLoc)
+    public async Task SendAsync(IAwnSend send, string targetDLoc)
     {
         using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-        await SendAsync(e, targetDLoc, cts.Token).ConfigureAwait(false);
+        await SendAsync(send, targetDLoc, cts.Token).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -79,20 +79,20 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
     /// to AwnCompiler class to create one.
     /// </summary>
-    /// <param name="e">
+    /// <param name="send">
     /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
     /// overridden Id. Otherwise, it would be a quite sample one.
     /// </param>
     /// <param name="targetDLoc"></param>
     /// <param name="cancellationToken"></param>
     /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, string targetDLoc, CancellationToken cancellationToken)
+    public async Task SendAsync(IAwnSend send, string targetDLoc, CancellationToken cancellationToken)
     {
-        e.Header = Header;
-        e.Header.DLoc = targetDLoc;
-        e.Header.Time = new AwnDateTime();
-        e.Header.Id = AwnHeaderId.SendId;
-        await SendAsync(e, true, cancellationToken).ConfigureAwait(false);
+        send.Header = Header;
+        send.Header.DLoc = targetDLoc;
+        send.Header.Time = new AwnDateTime();
+        send.Header.Id = AwnHeaderId.SendId;
+        await SendAsync(send, true, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>

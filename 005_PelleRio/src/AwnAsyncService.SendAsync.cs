@@ -25,7 +25,7 @@ namespace CyneRa.PelleRio
             }
         }
 
-        public async Task SendAsync(IAwnSend s, bool useSuppliedHeader, CancellationToken cancellationToken)
+        public async Task SendAsync(IAwnSend send, bool useSuppliedHeader, CancellationToken cancellationToken)
         {
             if(!IsConnected)
                 throw new AwnNotConnectedException();
@@ -35,48 +35,48 @@ namespace CyneRa.PelleRio
             if (!useSuppliedHeader)
             {
                 var header = Header;
-                if (s.Operation == AwnOperation.Delete)
+                if (send.Operation == AwnOperation.Delete)
                 {
-                    header.Time = s.Header.Time;
+                    header.Time = send.Header.Time;
                 }
-                else if (s.Operation == AwnOperation.Query)
+                else if (send.Operation == AwnOperation.Query)
                 {
-                    header.Time = s.Header.Time;
+                    header.Time = send.Header.Time;
                 }
                 else
                 {
                     header.Time = new AwnDateTime(DateTime.Now);
                 }
-                s.Header = header;
+                send.Header = header;
             }
 
-            await SendObject(s, cancellationToken).ConfigureAwait(false);
+            await SendObject(send, cancellationToken).ConfigureAwait(false);
 
-            if (((AwnSend)s).ResetClient() == AwnDataType.Direct)
+            if (((AwnSend)send).ResetClient() == AwnDataType.Direct)
                 return;
 
-            await SendData(s, cancellationToken).ConfigureAwait(false);
+            await SendData(send, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task SendAsync(IAwnSend s, CancellationToken cancellationToken)
+        public async Task SendAsync(IAwnSend send, CancellationToken cancellationToken)
         {
             if (!IsConnected)
                 throw new AwnNotConnectedException();
             if (!IsLoggedIn)
                 throw new AwnNotLoggedInException();
-            await SendAsync(s, false, cancellationToken).ConfigureAwait(false);
+            await SendAsync(send, false, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task SendAsync(IAwnSend s)
+        public async Task SendAsync(IAwnSend send)
         {
             using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            await SendAsync(s, cts.Token).ConfigureAwait(false);
+            await SendAsync(send, cts.Token).ConfigureAwait(false);
         }
 
-        public async Task SendAsync(IAwnSend s, bool useSuppliedHeader)
+        public async Task SendAsync(IAwnSend send, bool useSuppliedHeader)
         {
             using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            await SendAsync(s, useSuppliedHeader, cts.Token).ConfigureAwait(false);
+            await SendAsync(send, useSuppliedHeader, cts.Token).ConfigureAwait(false);
         }
     }
 }
