@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using CyneRa.PelleRio.Interfaces;
 using CyneRa.Common;
-using Cmp = CyneRa.PelleRio.AwnVehicle;
 
 namespace CyneRa.PelleRio
 {
@@ -298,7 +297,7 @@ namespace CyneRa.PelleRio
         #region IAwnData Member
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override object Clone() { return new Cmp((IAwnVehicle) this); }
+        public override object Clone() { return new AwnVehicle(this); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void LoadFromStream(System.IO.Stream stream, int length)
