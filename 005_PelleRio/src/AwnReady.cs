@@ -16,7 +16,7 @@ namespace CyneRa.PelleRio
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return (AwnRepeat)Getter.CalculateClient(_StateState, TemplateStateFilter.InstantiateWorker(4266)); }
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { Getter.RunClient((char)(int)value, _StateState); }
+			set { Getter.RunClient((char)value, _StateState); }
 		}
 
 		public DateTime RepeatSince

@@ -31,7 +31,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public void RevertWorker(AwnAction e)
 	{
-		Getter.RunClient((char)(int)e, m_UtilsClient);
+		Getter.RunClient((char)e, m_UtilsClient);
 	}
 
 	public AwnDIQuality DIQuality
@@ -44,7 +44,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			Getter.RunClient((char)(int)value, m_WrapperClient);
+			Getter.RunClient((char)value, m_WrapperClient);
 		}
 	}
 
@@ -58,7 +58,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			Getter.RunClient((char)(int)value, identifierClient);
+			Getter.RunClient((char)value, identifierClient);
 		}
 	}
 
@@ -100,7 +100,7 @@ internal sealed partial class WriterWorkerConsumer : AwnObject, DicRepositoryDis
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		set
 		{
-			Getter.RunClient((char)(int)value, ruleClient);
+			Getter.RunClient((char)value, ruleClient);
 		}
 	}
 
