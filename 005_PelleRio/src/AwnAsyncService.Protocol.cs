@@ -11,23 +11,15 @@ using CyneRa.Filter;
 namespace CyneRa.PelleRio;
 
 /// <summary>
-/// These service members are not directly related to the server's actual protocol, so you are allowed to use any of these 
-/// motheds just as you wish (of course violate some of these rules could cause potential conflict among other members), 
-/// which also the reason why other important methods were not included here. 
-/// You are free to redesign and reimplement the URF running environment by using other
-/// public methods and fields. However it is not recommended that you reproduce these protocol-related methods because 
-/// of its complexity in protocol procedure. Besides, it is more easier for subsequent maintenance that your product is 
-/// designed to be compatible with default environment with the least individuation.
+/// The service's ready and send tasks, the checks made before connecting, and the helpers that
+/// open the streams, write objects and build queries.
 /// </summary>
 public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
 {
     #region Methods
 
     /// <summary>
-    /// [No Strong References]
-    /// The task indicator that initialize the whole service at once from
-    /// unknown target to unknown remote endpoint, then waiting for remote
-    /// server to getaway.
+    /// Sends the ready object to the network manager, unless it was sent already and force is false.
     /// </summary>
     /// <param name="repeat"></param>
     /// <param name="since"></param>
@@ -40,10 +32,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     }
 
     /// <summary>
-    /// [No Strong References]
-    /// The task indicator that initialize the whole service at once from
-    /// unknown target to unknown remote endpoint, then waiting for remote
-    /// server to getaway.
+    /// Sends the ready object to the network manager, unless it was sent already and force is false.
     /// </summary>
     /// <param name="repeat"></param>
     /// <param name="since"></param>
@@ -62,8 +51,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// to AwnCompiler class to create one.
     /// </summary>
     /// <param name="send">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// The object to send.
     /// </param>
     /// <param name="targetDLoc"></param>
     /// <returns></returns>
@@ -80,8 +68,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// to AwnCompiler class to create one.
     /// </summary>
     /// <param name="send">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// The object to send.
     /// </param>
     /// <param name="targetDLoc"></param>
     /// <param name="cancellationToken"></param>
@@ -111,7 +98,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     }
 
     /// <summary>
-    /// Monitor potential and threaten error on client device.
+    /// Checks that the service's properties are set.
     /// </summary>
     void CheckProperties()
     {
@@ -154,7 +141,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     }
 
     /// <summary>
-    /// Publish this message to remote device after validated.
+    /// Writes an object to the network manager.
     /// </summary>
     /// <returns></returns>
     async Task WriteObject(IAwnObject anObject, CancellationToken cancellationToken)
@@ -163,7 +150,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     }
 
     /// <summary>
-    /// Validate URF connection.
+    /// Checks that the service is connected and logged in.
     /// </summary>
     /// <returns></returns>
     private async Task VerifyLoggedIn(CancellationToken cancellationToken)
