@@ -9,24 +9,24 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 {
     async Task IAwnAsyncService.Connect(CancellationToken cancellationToken)
     {
-        CompareIssuer();
-        _Repository.WriteLine("Connecting to server: " + Address);
+        CheckProperties();
+        m_Debug.WriteLine("Connecting to server: " + Address);
 
         IPEndPoint serverAddress = new(IPAddress.Parse(Address), 23232);
-        _Item = new(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        m_Socket = new(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
         try
         {
-            await _Item.ConnectAsync(serverAddress, cancellationToken).ConfigureAwait(false);
-            _Repository.WriteLine("Connection established");
-            RateIssuer();
+            await m_Socket.ConnectAsync(serverAddress, cancellationToken).ConfigureAwait(false);
+            m_Debug.WriteLine("Connection established");
+            OpenStreams();
             IsConnected = true;
         }
         catch (Exception ex)
         {
-            _Repository.WriteLine(ex.ToString());
+            m_Debug.WriteLine(ex.ToString());
             if (UseBroadcasts)
-                page.Reset();
+                m_Broadcast.Reset();
         }
     }
 
@@ -46,8 +46,8 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         }
         finally
         {
-            _Item?.Close();
-            _Item = null;
+            m_Socket?.Close();
+            m_Socket = null;
             IsConnected = false;
             IsLoggedIn = false;
         }
@@ -66,7 +66,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         if (!IsLoggedIn)
             throw new AwnNotLoggedInException();
 
-        AwnSend send = WriteIssuer(referenceId, referenceData, queryTime, pos);
+        AwnSend send = CreateQuery(referenceId, referenceData, queryTime, pos);
         await SendAsync(send, true, cancellationToken).ConfigureAwait(false);
     }
 
@@ -77,7 +77,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         if (!IsLoggedIn)
             throw new AwnNotLoggedInException();
 
-        var send = WriteIssuer(anObject);
+        var send = ToSend(anObject);
         await SendAsync(send, cancellationToken: cancellationToken).ConfigureAwait(false);
     }
 }

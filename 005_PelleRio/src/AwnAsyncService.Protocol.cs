@@ -11,23 +11,15 @@ using CyneRa.Filter;
 namespace CyneRa.PelleRio;
 
 /// <summary>
-/// These service members are not directly related to the server's actual protocol, so you are allowed to use any of these 
-/// motheds just as you wish (of course violate some of these rules could cause potential conflict among other members), 
-/// which also the reason why other important methods were not included here. 
-/// You are free to redesign and reimplement the URF running environment by using other
-/// public methods and fields. However it is not recommended that you reproduce these protocol-related methods because 
-/// of its complexity in protocol procedure. Besides, it is more easier for subsequent maintenance that your product is 
-/// designed to be compatible with default environment with the least individuation.
+/// The service's ready and send tasks, the checks made before connecting, and the helpers that
+/// open the streams, write objects and build queries.
 /// </summary>
 public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
 {
     #region Methods
 
     /// <summary>
-    /// [No Strong References]
-    /// The task indicator that initialize the whole service at once from
-    /// unknown target to unknown remote endpoint, then waiting for remote
-    /// server to getaway.
+    /// Sends the ready object to the network manager, unless it was sent already and force is false.
     /// </summary>
     /// <param name="repeat"></param>
     /// <param name="since"></param>
@@ -40,10 +32,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     }
 
     /// <summary>
-    /// [No Strong References]
-    /// The task indicator that initialize the whole service at once from
-    /// unknown target to unknown remote endpoint, then waiting for remote
-    /// server to getaway.
+    /// Sends the ready object to the network manager, unless it was sent already and force is false.
     /// </summary>
     /// <param name="repeat"></param>
     /// <param name="since"></param>
@@ -52,7 +41,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <returns></returns>
     public async Task SayReadyAsync(AwnRepeat repeat, AwnDateTime since, bool force, CancellationToken cancellationToken)
     {
-        await FetchStream(force, repeat, since, cancellationToken).ConfigureAwait(false);
+        await SendReady(force, repeat, since, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -61,16 +50,15 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
     /// to AwnCompiler class to create one.
     /// </summary>
-    /// <param name="e">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// <param name="send">
+    /// The object to send.
     /// </param>
     /// <param name="targetDLoc"></param>
     /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, string targetDLoc)
+    public async Task SendAsync(IAwnSend send, string targetDLoc)
     {
         using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-        await SendAsync(e, targetDLoc, cts.Token).ConfigureAwait(false);
+        await SendAsync(send, targetDLoc, cts.Token).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -79,55 +67,54 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// UDP/TCP connect. If you want to send a dynamically compiled object, please refer
     /// to AwnCompiler class to create one.
     /// </summary>
-    /// <param name="e">
-    /// It should be an AwnJsonable-type or AwnCommentable derived Object with an
-    /// overridden Id. Otherwise, it would be a quite sample one.
+    /// <param name="send">
+    /// The object to send.
     /// </param>
     /// <param name="targetDLoc"></param>
     /// <param name="cancellationToken"></param>
     /// <returns></returns>
-    public async Task SendAsync(IAwnSend e, string targetDLoc, CancellationToken cancellationToken)
+    public async Task SendAsync(IAwnSend send, string targetDLoc, CancellationToken cancellationToken)
     {
-        e.Header = Header;
-        e.Header.DLoc = targetDLoc;
-        e.Header.Time = new AwnDateTime();
-        e.Header.Id = AwnHeaderId.SendId;
-        await SendAsync(e, true, cancellationToken).ConfigureAwait(false);
+        send.Header = Header;
+        send.Header.DLoc = targetDLoc;
+        send.Header.Time = new AwnDateTime();
+        send.Header.Id = AwnHeaderId.SendId;
+        await SendAsync(send, true, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>
     /// Check and assert if service is supported.
     /// </summary>
-    void AssetIssuer()
+    void CheckNetmanVersion()
     {
-        if (page.NetmanVersion[0] < '5')
+        if (m_Broadcast.NetmanVersion[0] < '5')
         {
             AwnMessage message = new AwnMessage();
             message.Severity = AwnMessageSeverity.Fatal;
             message.Number = 0x07;
-            message.Text = TemplateStateFilter.InstantiateWorker(562) + page.NetmanVersion;
+            message.Text = TemplateStateFilter.InstantiateWorker(562) + m_Broadcast.NetmanVersion;
             throw new AwnMessageException(message);
         }
     }
 
     /// <summary>
-    /// Monitor potential and threaten error on client device.
+    /// Checks that the service's properties are set.
     /// </summary>
-    void CompareIssuer()
+    void CheckProperties()
     {
-        if (_Watcher.DId.Length == 0)
+        if (m_ServiceHeader.DId.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(674));
-        if (_Watcher.DLoc.Length == 0)
+        if (m_ServiceHeader.DLoc.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(684));
-        if (_Setter.RateMapper().Length == 0)
+        if (m_LoginObject.RateMapper().Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(696));
-        if (_Setter.DIQuality == AwnDIQuality.NoSave && _Setter.DOQuality == AwnDOQuality.NoCreate)
+        if (m_LoginObject.DIQuality == AwnDIQuality.NoSave && m_LoginObject.DOQuality == AwnDOQuality.NoCreate)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(724));
-        if (_Setter.License.Length == 0)
+        if (m_LoginObject.License.Length == 0)
             throw new AwnIllegalServiceException(TemplateStateFilter.InstantiateWorker(766));
     }
 
-    private async Task QueryIssuer(CancellationToken cancellationToken)
+    private async Task ConnectToManager(CancellationToken cancellationToken)
     {
         await ((IAwnAsyncService)this).Connect(cancellationToken).ConfigureAwait(false);
     }
@@ -137,36 +124,36 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// <summary>
     /// Open the streams over the connected socket.
     /// </summary>
-    void RateIssuer()
+    void OpenStreams()
     {
         NetworkStream? netStream = default;
 
         try
         {
-            if (_Item == null)
+            if (m_Socket == null)
                 return;
 
-            netStream = new NetworkStream(_Item, FileAccess.ReadWrite, false);
-            m_PassiveClient = new PassiveClient(this, netStream, _Repository);
-            _Indexer = new BufferedStream(netStream);
+            netStream = new NetworkStream(m_Socket, FileAccess.ReadWrite, false);
+            m_PassiveClient = new PassiveClient(this, netStream, m_Debug);
+            m_OutputStream = new BufferedStream(netStream);
         }
-        catch (IOException e) { _Repository.WriteLine(e.Message); throw; }
+        catch (IOException e) { m_Debug.WriteLine(e.Message); throw; }
     }
 
     /// <summary>
-    /// Publish this message to remote device after validated.
+    /// Writes an object to the network manager.
     /// </summary>
     /// <returns></returns>
-    async Task PublishIssuer(IAwnObject anObject, CancellationToken cancellationToken)
+    async Task WriteObject(IAwnObject anObject, CancellationToken cancellationToken)
     {
         await new AwnSendWorker(this, anObject, cancellationToken);
     }
 
     /// <summary>
-    /// Validate URF connection.
+    /// Checks that the service is connected and logged in.
     /// </summary>
     /// <returns></returns>
-    private async Task ValidateIssuer(CancellationToken cancellationToken)
+    private async Task VerifyLoggedIn(CancellationToken cancellationToken)
     {
         await new AwnVerifyWorker(this, cancellationToken);
     }
@@ -176,7 +163,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// </summary>
     /// <param name="cancellationToken"></param>
     /// <returns></returns>
-    async Task ResolveIssuer(CancellationToken cancellationToken)
+    async Task QueryManager(CancellationToken cancellationToken)
     {
         await new AwnQueryWorker(this, cancellationToken);
     }
@@ -188,7 +175,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
     /// Cancel async-task.
     /// </param>
     /// <returns></returns>
-    private async Task ConnectIssuer(CancellationToken cancellationToken)
+    private async Task ConnectOrListen(CancellationToken cancellationToken)
     {
     }
 
@@ -196,7 +183,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
     #region send fundamental frames
 
-    AwnSend WriteIssuer(AwnReferenceId i, string targetAsShortcut, AwnDateTime at, int position)
+    AwnSend CreateQuery(AwnReferenceId i, string targetAsShortcut, AwnDateTime at, int position)
     {
         string dLocId;
 
@@ -206,7 +193,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         AwnReference r;
 
         netMessage = new AwnSend();
-        requestHeader = new AwnHeader(_Watcher);
+        requestHeader = new AwnHeader(m_ServiceHeader);
         r = new AwnReference();
 
         switch (i)
@@ -259,7 +246,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
         }
     }
 
-    async Task DefineIssuer(IAwnSend send, CancellationToken cancellationToken)
+    async Task SendData(IAwnSend send, CancellationToken cancellationToken)
     {
         await new AwnDefineWorker(this, send, cancellationToken);
     }

@@ -8,24 +8,24 @@ namespace CyneRa.PelleRio
 {
     public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServiceProperties
     {
-        private async Task FetchStream(bool force, AwnRepeat repeat, AwnDateTime since, CancellationToken cancellationToken)
+        private async Task SendReady(bool force, AwnRepeat repeat, AwnDateTime since, CancellationToken cancellationToken)
         {
             if(!IsConnected)
                 throw new AwnNotConnectedException();
             if (!IsLoggedIn)
                 throw new AwnNotLoggedInException();
 
-            if (!m_Algo || force)
+            if (!m_ReadySent || force)
             {
-                m_Task.Header.Time = new AwnDateTime(DateTime.Now);
-                m_Task.Repeat = repeat;
-                m_Task.RepeatSince = (DateTime)since;
-                await RemoveIssuer(m_Task, cancellationToken).ConfigureAwait(false);
-                m_Algo = true;
+                m_ReadyObject.Header.Time = new AwnDateTime(DateTime.Now);
+                m_ReadyObject.Repeat = repeat;
+                m_ReadyObject.RepeatSince = (DateTime)since;
+                await SendObject(m_ReadyObject, cancellationToken).ConfigureAwait(false);
+                m_ReadySent = true;
             }
         }
 
-        public async Task SendAsync(IAwnSend s, bool useSuppliedHeader, CancellationToken cancellationToken)
+        public async Task SendAsync(IAwnSend send, bool useSuppliedHeader, CancellationToken cancellationToken)
         {
             if(!IsConnected)
                 throw new AwnNotConnectedException();
@@ -35,48 +35,48 @@ namespace CyneRa.PelleRio
             if (!useSuppliedHeader)
             {
                 var header = Header;
-                if (s.Operation == AwnOperation.Delete)
+                if (send.Operation == AwnOperation.Delete)
                 {
-                    header.Time = s.Header.Time;
+                    header.Time = send.Header.Time;
                 }
-                else if (s.Operation == AwnOperation.Query)
+                else if (send.Operation == AwnOperation.Query)
                 {
-                    header.Time = s.Header.Time;
+                    header.Time = send.Header.Time;
                 }
                 else
                 {
                     header.Time = new AwnDateTime(DateTime.Now);
                 }
-                s.Header = header;
+                send.Header = header;
             }
 
-            await RemoveIssuer(s, cancellationToken).ConfigureAwait(false);
+            await SendObject(send, cancellationToken).ConfigureAwait(false);
 
-            if (((AwnSend)s).ResetClient() == AwnDataType.Direct)
+            if (((AwnSend)send).ResetClient() == AwnDataType.Direct)
                 return;
 
-            await DefineIssuer(s, cancellationToken).ConfigureAwait(false);
+            await SendData(send, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task SendAsync(IAwnSend s, CancellationToken cancellationToken)
+        public async Task SendAsync(IAwnSend send, CancellationToken cancellationToken)
         {
             if (!IsConnected)
                 throw new AwnNotConnectedException();
             if (!IsLoggedIn)
                 throw new AwnNotLoggedInException();
-            await SendAsync(s, false, cancellationToken).ConfigureAwait(false);
+            await SendAsync(send, false, cancellationToken).ConfigureAwait(false);
         }
 
-        public async Task SendAsync(IAwnSend s)
+        public async Task SendAsync(IAwnSend send)
         {
             using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            await SendAsync(s, cts.Token).ConfigureAwait(false);
+            await SendAsync(send, cts.Token).ConfigureAwait(false);
         }
 
-        public async Task SendAsync(IAwnSend s, bool useSuppliedHeader)
+        public async Task SendAsync(IAwnSend send, bool useSuppliedHeader)
         {
             using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(20));
-            await SendAsync(s, useSuppliedHeader, cts.Token).ConfigureAwait(false);
+            await SendAsync(send, useSuppliedHeader, cts.Token).ConfigureAwait(false);
         }
     }
 }
