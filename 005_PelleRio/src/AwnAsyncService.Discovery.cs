@@ -40,7 +40,7 @@ namespace CyneRa.PelleRio
             if (cancellationToken.IsCancellationRequested)
                 return false;
 
-            m_LicenseInfo = CyneRa.Objects.Prototype.RestartClient(typeof(AwnService), this);
+            m_Collection = CyneRa.Objects.Prototype.RestartClient(typeof(AwnService), this);
 
             bool detected = true;
             if (UseBroadcasts)

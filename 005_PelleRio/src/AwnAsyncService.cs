@@ -33,7 +33,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 
 	private IPAddress m_ManagerAddress;
 
-	private ClientMapperObject m_LicenseInfo;
+	private ClientMapperObject m_Collection;
 
 	private bool m_ReadySent;
 
@@ -59,15 +59,15 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 		get
 		{
 			string text;
-			if (m_LicenseInfo != null)
+			if (m_Collection != null)
 			{
-				if (m_LicenseInfo.RevertIssuer())
+				if (m_Collection.RevertIssuer())
 				{
-					text = InstantiateWorker(380) + m_LicenseInfo.Customer;
+					text = InstantiateWorker(380) + m_Collection.Customer;
 				}
-				else if (m_LicenseInfo.SelectIssuer() > 0)
+				else if (m_Collection.SelectIssuer() > 0)
 				{
-					text = InstantiateWorker(286) + m_LicenseInfo.SelectIssuer().ToString(CultureInfo.InvariantCulture) + InstantiateWorker(324);
+					text = InstantiateWorker(286) + m_Collection.SelectIssuer().ToString(CultureInfo.InvariantCulture) + InstantiateWorker(324);
 				}
 				else
 				{
@@ -375,7 +375,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				DLoc = awnAsyncService.DLoc,
 				DId = awnAsyncService.DId,
 				ID = awnAsyncService.m_Broadcast.Bin,
-				TID = new AwnTransactionId(((int)awnAsyncService.m_LicenseInfo.SelectIssuer()).ToString("X")),
+				TID = new AwnTransactionId(((int)awnAsyncService.m_Collection.SelectIssuer()).ToString("X")),
 				Ready = awnAsyncService.m_ReadyObject,
 				Type = MessageTypes.Request,
 				Message = MessageValues.Announcement
@@ -398,7 +398,7 @@ public sealed partial class AwnAsyncService : IAwnAsyncService, IAwnServicePrope
 				DLoc = awnAsyncService.DLoc,
 				DId = awnAsyncService.DId,
 				ID = awnAsyncService.m_Broadcast.Bin,
-				TID = new AwnTransactionId(((int)awnAsyncService.m_LicenseInfo.SelectIssuer()).ToString("X")),
+				TID = new AwnTransactionId(((int)awnAsyncService.m_Collection.SelectIssuer()).ToString("X")),
 				Ready = awnAsyncService.m_ReadyObject,
 				Type = MessageTypes.Request,
 				Message = MessageValues.Announcement
