@@ -4,7 +4,7 @@ namespace CyneRa.PelleRio
 {
     /// <summary>
     /// The crypto mode that <see cref="AwnFactory.CreateAwnDecrypt"/> makes a decrypter for: the one
-    /// that <see cref="AwnEncrypt.CryptoMode"/> reports.
+    /// that <see cref="AwnEncrypt.CryptoMode"/> reports, and the one it reports.
     /// </summary>
     internal static class AwnCryptoMode
     {

@@ -24,7 +24,7 @@ namespace CyneRa.PelleRio
             LoadPublicKey(publicKey);
         }
 
-        public string CryptoMode => $"{CipherMode.CBC}-{PaddingMode.PKCS7}";
+        public string CryptoMode => AwnCryptoMode.Supported;
 
         public void EncryptData(string rawData, out byte[] encodedData, out string clientKey)
         {
